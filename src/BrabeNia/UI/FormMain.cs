@@ -728,7 +728,7 @@ namespace BrabeNia.UI
                     // -----------------------------
                     // run sealer detector
                     // -----------------------------
-                    Image image_ = crr_config.Camera == DetectorConfig.SealerCameras.Sealer_Cam_L ? imgs[0] : imgs[1];
+                    Image image_ = crr_config.Camera == DetectorConfig.CameraSource.Camera1 ? imgs[0] : imgs[1];
 
                     // An empty frame for a matched config still yields one NG entry per ROI. This
                     // keeps SegmentResults aligned with the ROI count, and those regions are

@@ -1,0 +1,25 @@
+// Stand-in for LotusAPI.Settings.JsonSerializer (outside library, see README): stores a settings object as a JSON file.
+using System.IO;
+using Newtonsoft.Json;
+
+namespace LotusAPI.Settings
+{
+    public class JsonSerializer
+    {
+        public string Path { get; }
+
+        public JsonSerializer(string path) { Path = path; }
+
+        /// <summary>Fills the public properties of settings from the file; false when there is no file.</summary>
+        public bool Load(object settings)
+        {
+            if (!File.Exists(Path)) return false;
+            JsonConvert.PopulateObject(File.ReadAllText(Path), settings,
+                new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
+            return true;
+        }
+
+        public void Save(object settings)
+            => File.WriteAllText(Path, JsonConvert.SerializeObject(settings, Formatting.Indented));
+    }
+}

@@ -97,7 +97,9 @@ namespace LotusAPI
         public void Save(string path) => WriteToFile(path, this);
         public static Json ReadFromFile(string path) => FromString(File.ReadAllText(path));
         public static void WriteToFile(string path, Json json) => File.WriteAllText(path, json.ToString());
-        public static Json FromString(string text) => new Json(JToken.Parse(text));
+        /// <summary>Date-like strings stay strings (Newtonsoft would turn them into dates).</summary>
+        public static Json FromString(string text)
+            => new Json(JToken.ReadFrom(new JsonTextReader(new StringReader(text)) { DateParseHandling = DateParseHandling.None }));
         public override string ToString() => _token.ToString(Formatting.Indented);
 
         public static implicit operator Json(string v) => new Json(new JValue(v));

@@ -896,6 +896,8 @@ namespace BrabeNia.UI
             try
             {
                 Json json = Json.FromString(Clipboard.GetText());
+                crrDetectorConfig.Read(json);
+                cbbImages_SelectedIndexChanged(null, null);
             }
             catch (Exception ex)
             {

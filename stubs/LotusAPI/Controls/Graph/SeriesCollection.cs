@@ -1,0 +1,42 @@
+// Stand-in for the series list of LotusAPI.Controls.Graph.GraphView (graph control of the outside LotusAPI library, see README).
+using System.Collections.ObjectModel;
+
+namespace LotusAPI.Controls.Graph
+{
+    /// <summary>The series of one graph, drawn in this order; changing it repaints the graph.</summary>
+    public class SeriesCollection : Collection<Series>
+    {
+        readonly GraphView _owner;
+
+        internal SeriesCollection(GraphView owner) { _owner = owner; }
+
+        protected override void InsertItem(int index, Series item)
+        {
+            item.Owner = _owner;
+            base.InsertItem(index, item);
+            _owner.Invalidate();
+        }
+
+        protected override void SetItem(int index, Series item)
+        {
+            this[index].Owner = null;
+            item.Owner = _owner;
+            base.SetItem(index, item);
+            _owner.Invalidate();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            this[index].Owner = null;
+            base.RemoveItem(index);
+            _owner.Invalidate();
+        }
+
+        protected override void ClearItems()
+        {
+            foreach (var s in this) s.Owner = null;
+            base.ClearItems();
+            _owner.Invalidate();
+        }
+    }
+}

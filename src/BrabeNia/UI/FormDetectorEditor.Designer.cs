@@ -388,18 +388,14 @@ namespace BrabeNia.UI
             // 
             this.pgridDetector.BackColor = System.Drawing.Color.FromArgb(0, 44, 55);
             this.pgridDetector.CategoryForeColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridDetector.CategorySplitterColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridDetector.CommandsActiveLinkColor = System.Drawing.Color.FromArgb(0, 142, 212);
             this.pgridDetector.CommandsBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridDetector.CommandsBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridDetector.CommandsDisabledLinkColor = System.Drawing.Color.FromArgb(0, 54, 66);
             this.pgridDetector.CommandsForeColor = System.Drawing.Color.FromArgb(0, 44, 55);
             this.pgridDetector.CommandsLinkColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridDetector.DisabledItemForeColor = System.Drawing.Color.FromArgb(85, 110, 118);
             this.pgridDetector.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pgridDetector.Font = new System.Drawing.Font("Segoe UI", 12F);
             this.pgridDetector.HelpBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridDetector.HelpBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridDetector.HelpForeColor = System.Drawing.Color.FromArgb(85, 110, 118);
             this.pgridDetector.HelpVisible = false;
             this.pgridDetector.LineColor = System.Drawing.Color.FromArgb(0, 54, 66);
@@ -407,13 +403,10 @@ namespace BrabeNia.UI
             this.pgridDetector.Margin = new System.Windows.Forms.Padding(5);
             this.pgridDetector.Name = "pgridDetector";
             this.pgridDetector.PropertySort = System.Windows.Forms.PropertySort.Categorized;
-            this.pgridDetector.SelectedItemWithFocusBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridDetector.SelectedItemWithFocusForeColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridDetector.Size = new System.Drawing.Size(303, 255);
             this.pgridDetector.TabIndex = 3;
             this.pgridDetector.ToolbarVisible = false;
             this.pgridDetector.ViewBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridDetector.ViewBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridDetector.ViewForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
             this.pgridDetector.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.pgridDetector_PropertyValueChanged);
             // 
@@ -605,18 +598,14 @@ namespace BrabeNia.UI
             // 
             this.pgridROIConfig.BackColor = System.Drawing.Color.FromArgb(0, 44, 55);
             this.pgridROIConfig.CategoryForeColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridROIConfig.CategorySplitterColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridROIConfig.CommandsActiveLinkColor = System.Drawing.Color.FromArgb(0, 142, 212);
             this.pgridROIConfig.CommandsBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridROIConfig.CommandsBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridROIConfig.CommandsDisabledLinkColor = System.Drawing.Color.FromArgb(0, 54, 66);
             this.pgridROIConfig.CommandsForeColor = System.Drawing.Color.FromArgb(0, 44, 55);
             this.pgridROIConfig.CommandsLinkColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridROIConfig.DisabledItemForeColor = System.Drawing.Color.FromArgb(85, 110, 118);
             this.pgridROIConfig.Dock = System.Windows.Forms.DockStyle.Fill;
             this.pgridROIConfig.Font = new System.Drawing.Font("Segoe UI", 12F);
             this.pgridROIConfig.HelpBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridROIConfig.HelpBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridROIConfig.HelpForeColor = System.Drawing.Color.FromArgb(85, 110, 118);
             this.pgridROIConfig.HelpVisible = false;
             this.pgridROIConfig.LineColor = System.Drawing.Color.FromArgb(0, 54, 66);
@@ -624,13 +613,10 @@ namespace BrabeNia.UI
             this.pgridROIConfig.Margin = new System.Windows.Forms.Padding(5);
             this.pgridROIConfig.Name = "pgridROIConfig";
             this.pgridROIConfig.PropertySort = System.Windows.Forms.PropertySort.Categorized;
-            this.pgridROIConfig.SelectedItemWithFocusBackColor = System.Drawing.Color.FromArgb(0, 142, 212);
-            this.pgridROIConfig.SelectedItemWithFocusForeColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridROIConfig.Size = new System.Drawing.Size(298, 255);
             this.pgridROIConfig.TabIndex = 3;
             this.pgridROIConfig.ToolbarVisible = false;
             this.pgridROIConfig.ViewBackColor = System.Drawing.Color.FromArgb(0, 33, 44);
-            this.pgridROIConfig.ViewBorderColor = System.Drawing.Color.FromArgb(0, 33, 44);
             this.pgridROIConfig.ViewForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
             this.pgridROIConfig.PropertyValueChanged += new System.Windows.Forms.PropertyValueChangedEventHandler(this.pgridDetector_PropertyValueChanged);
             // 

@@ -255,6 +255,7 @@ namespace BrabeNia.UI
             // The tick is called once at once so logging goes to a file from startup rather than
             // after the first hour.
             timer_logDateChanger_Tick(null, null);
+            Global.CleanUpResultDir();
 
             // Initialize pages and their behaviors
             btHome.Tag = this.m_uiHome;

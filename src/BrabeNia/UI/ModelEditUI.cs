@@ -362,18 +362,14 @@ namespace BrabeNia.UI
             // 
             this.pgrid.BackColor = Color.FromArgb(0, 44, 55);
             this.pgrid.CategoryForeColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.CategorySplitterColor = Color.FromArgb(0, 33, 44);
             this.pgrid.CommandsActiveLinkColor = Color.FromArgb(0, 142, 212);
             this.pgrid.CommandsBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.CommandsBorderColor = Color.FromArgb(0, 33, 44);
             this.pgrid.CommandsDisabledLinkColor = Color.FromArgb(0, 54, 66);
             this.pgrid.CommandsForeColor = Color.FromArgb(0, 44, 55);
             this.pgrid.CommandsLinkColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.DisabledItemForeColor = Color.FromArgb(85, 110, 118);
             this.pgrid.Dock = DockStyle.Fill;
             this.pgrid.Font = new Font("Segoe UI", 12F);
             this.pgrid.HelpBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.HelpBorderColor = Color.FromArgb(0, 33, 44);
             this.pgrid.HelpForeColor = Color.FromArgb(85, 110, 118);
             this.pgrid.HelpVisible = false;
             this.pgrid.LineColor = Color.FromArgb(0, 54, 66);
@@ -381,13 +377,10 @@ namespace BrabeNia.UI
             this.pgrid.Margin = new Padding(5);
             this.pgrid.Name = "pgrid";
             this.pgrid.PropertySort = PropertySort.Categorized;
-            this.pgrid.SelectedItemWithFocusBackColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.SelectedItemWithFocusForeColor = Color.FromArgb(0, 33, 44);
             this.pgrid.Size = new Size(473, 379);
             this.pgrid.TabIndex = 3;
             this.pgrid.ToolbarVisible = false;
             this.pgrid.ViewBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.ViewBorderColor = Color.FromArgb(0, 33, 44);
             this.pgrid.ViewForeColor = Color.FromArgb(239, 231, 212);
             this.pgrid.PropertyValueChanged += new PropertyValueChangedEventHandler(this.pgrid_PropertyValueChanged);
             // 

@@ -461,9 +461,9 @@ AND Date <='{GetDayTimeStr(1)}'
 
         public static DataTable GetThisWeekRecords(string result = "All", string model = "All")
         {
-            int day_of_week = (int)DateTime.Now.DayOfWeek;
-            // DayOfWeek counts Sunday as 0, so on a Wednesday (3) the offset is -2, which is
-            // Monday.
+            // Days counted from Monday as 1 (DayOfWeek counts Sunday as 0), so on a Wednesday (3)
+            // the offset is -2 and on a Sunday (7) it is -6, which is Monday.
+            int day_of_week = ((int)DateTime.Now.DayOfWeek + 6) % 7 + 1;
             return GetRecordsFromDay(1 - day_of_week, result, model);
         }
 
@@ -517,7 +517,7 @@ select case cast(strftime('%w',Date) as integer)
  sum(CASE WHEN Result='NG' THEN 1 ELSE 0 END) as NG
  FROM Results
 
-WHERE Date >='{GetDayTimeStr(1 - (int)DateTime.Now.DayOfWeek)}' 
+WHERE Date >='{GetDayTimeStr(-(((int)DateTime.Now.DayOfWeek + 6) % 7))}' 
 AND Date <='{GetDayTimeStr(1)}'
  group by Time 
 ");

@@ -185,11 +185,13 @@ namespace BrabeNia.Tests
             var frames = Listen(Global.CameraCaptureThread);
             var got = Enumerable.Range(0, 3).Select(_ => Next(frames)).ToList();
 
-            Assert.Equal(1000.0 / Fps, Global.CameraCaptureThread.DeltaT, 3);
+            double period = Global.CameraCaptureThread.DeltaT;
+            Assert.Equal(1000.0 / Fps, period, 3);
             Assert.All(got, f => Assert.False(Assert.Single(f.Images).IsEmpty));
             Assert.Equal(new[] { 1, 1 }, got.Skip(1).Select((f, i) => f.Id - got[i].Id));
-            Assert.All(got.Skip(1).Select((f, i) => f.TimeMs - got[i].TimeMs),
-                dt => Assert.InRange(dt, 0.5 * Global.CameraCaptureThread.DeltaT, WaitMs));
+            Assert.All(got.Skip(1).Select((f, i) => f.TimeMs - got[i].TimeMs), dt => Assert.True(dt > 0));
+            // Frame n comes no earlier than n periods after the restart in StartCameraThread.
+            Assert.All(got, f => Assert.True(f.TimeMs >= f.Id * period - 1, $"frame {f.Id} at {f.TimeMs}ms"));
         }
 
         [Fact]

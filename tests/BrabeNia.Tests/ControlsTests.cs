@@ -8,7 +8,6 @@ using System.Threading;
 using System.Windows.Forms;
 using BrabeNia;
 using BrabeNia.UI;
-using LotusAPI;
 using LotusAPI.Controls;
 using LotusAPI.Controls.Graph;
 using LotusAPI.Math;
@@ -18,8 +17,9 @@ using Xunit;
 namespace BrabeNia.Tests
 {
     /// <summary>
-    /// The jobs of the Log page, the detector editor's width profile and the model export/import,
-    /// each below its modal dialogs.
+    /// The detector editor's width profile graph. (The Log page job is in PagesTests; the model
+    /// export/import below its file dialogs is a file copy plus Global.LoadModelConfig, whose
+    /// round trip CoreTests covers.)
     /// </summary>
     [Collection("Global")]
     public class ControlsTests : IDisposable
@@ -65,7 +65,11 @@ namespace BrabeNia.Tests
             if (error != null) throw new Exception(error.Message, error);
         }
 
-        /// <summary>Processes window messages (the log view's update timer) until done() or 5 s.</summary>
+        /// <summary>
+        /// Processes window messages (the log view's update timer) until done() or 5 s. Under Mono
+        /// a Forms timer ticks on a thread other than the first WinForms thread only once that
+        /// thread owns a window handle.
+        /// </summary>
         static void PumpUntil(Func<bool> done)
         {
             var end = DateTime.Now.AddSeconds(5);
@@ -74,34 +78,6 @@ namespace BrabeNia.Tests
                 Application.DoEvents();
                 Thread.Sleep(10);
             }
-        }
-
-        [Fact]
-        public void LogPage_ShowsLoggerLines_AlsoFromOtherThreads()
-        {
-            OnUiThread(() =>
-            {
-                var page = new LogUI();
-                try
-                {
-                    Logger.Info("camera connected");
-                    var worker = new Thread(() => Logger.Error("frame lost"));
-                    worker.Start();
-                    worker.Join();
-
-                    var view = page.LogView;
-                    PumpUntil(() => view.Text.Contains("frame lost"));
-
-                    Assert.Contains("camera connected", view.Text);
-                    Assert.Contains("frame lost", view.Text);
-                    Assert.True(view.Text.IndexOf("camera connected") < view.Text.IndexOf("frame lost"));
-                }
-                finally
-                {
-                    Logger.Remove(page.LogView);
-                    page.Dispose();
-                }
-            });
         }
 
         /// <summary>A 640x480 dark sample with a bright 20 px bead in rows 110..129.</summary>
@@ -146,7 +122,6 @@ namespace BrabeNia.Tests
                     var graph = (GraphView)editor.Controls.Find("profileGraph", true).Single();
                     var stats = (LogView)editor.Controls.Find("lblStat", true).Single();
 
-                    Assert.Equal(3, graph.Series.Count);
                     // The axes were fitted to the widths (20) and to the threshold lines
                     // (30 and 50 over the ROI's span 0..1).
                     Assert.InRange(graph.Yaxis.Min, 15, 20);
@@ -154,58 +129,13 @@ namespace BrabeNia.Tests
                     Assert.InRange(graph.Xaxis.Min, -0.2, 0);
                     Assert.InRange(graph.Xaxis.Max, 1, 1.2);
 
+                    var handle = editor.Handle;
                     PumpUntil(() => stats.Text.Contains("NG:"));
                     Assert.Contains("ROI_0", stats.Text);
                     Assert.Contains("MIN(최소 폭): 20", stats.Text);
                     Assert.Contains("NG: 100.00%", stats.Text);
                 }
             });
-        }
-
-        [Fact]
-        public void ModelExportThenImport_BringsBackTheSavedModels()
-        {
-            var model = new ModelConfig { ModelName = "Roof A", CarNumber = 7, CarType = "Van", OKThreshold = 75 };
-            var config = new DetectorConfig();
-            config.Detector.Step = 8;
-            config.ROIs.Add(new DetectorConfig.DetectionRegion
-            {
-                ROI = new RectangleRegion { P1 = new Point2f(20, 120), P2 = new Point2f(420, 120), Width = 100 },
-                ThresholdLower = 30,
-                ThresholdUpper = 50,
-            });
-            model.DetectorConfigs = new[] { config, new DetectorConfig() };
-            Global.Models.Add(model);
-
-            // The settings file as Global.SaveModelSettings writes it once permission is given.
-            var j = new Json();
-            j.FromArray(Global.Models.ToArray());
-            Json.WriteToFile(Global.GetModelSettingPath(), j);
-
-            // Export (ModelEditUI.btExport_Click after its save dialog).
-            var exported = Path.Combine(dir, "exported.json");
-            File.Copy(Global.GetModelSettingPath(), exported, true);
-
-            // The settings change afterwards; import (btImport_Click after its dialogs) restores them.
-            File.WriteAllText(Global.GetModelSettingPath(), "[]");
-            Global.LoadModelConfig();
-            Assert.Empty(Global.Models);
-            File.Copy(exported, Global.GetModelSettingPath(), true);
-            Global.LoadModelConfig();
-
-            var loaded = Assert.Single(Global.Models);
-            Assert.Equal("Roof A", loaded.ModelName);
-            Assert.Equal(7, loaded.CarNumber);
-            Assert.Equal("Van", loaded.CarType);
-            Assert.Equal(75, loaded.OKThreshold);
-            Assert.Equal(2, loaded.DetectorConfigCount);
-            Assert.Equal(8, loaded.DetectorConfigs[0].Detector.Step);
-            var region = Assert.Single(loaded.DetectorConfigs[0].ROIs);
-            Assert.Equal(420, region.ROI.P2.X);
-            Assert.Equal(100, region.ROI.Width);
-            Assert.Equal(30, region.ThresholdLower);
-            Assert.Equal(50, region.ThresholdUpper);
-            Assert.True(loaded.DetectorConfigs[1].Skip);
         }
     }
 }

@@ -10,7 +10,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
-using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 using Label = WELDEFEN.UIControls.Label;
@@ -209,11 +208,14 @@ namespace BrabeNia.Tests
                 var progress = Find<Label>(home, "lblProgress");
                 var ok_count = Find<Label>(home, "lblOKCount");
 
-                Task.Run(() =>
+                // A thread of its own: a waited Task may run inline on this thread.
+                var worker = new Thread(() =>
                 {
                     home.SetProgressText("OK\nstat");
                     home.OKCount = 7;
-                }).Wait();
+                });
+                worker.Start();
+                worker.Join();
 
                 // Posted to the UI thread, not run on the caller's.
                 Assert.Equal("", progress.Text);

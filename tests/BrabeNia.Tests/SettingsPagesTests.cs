@@ -16,7 +16,6 @@ using BrabeNia.Hardware;
 using BrabeNia.UI;
 using LotusAPI;
 using LotusAPI.Controls;
-using LotusAPI.HW;
 using LotusAPI.Math;
 using LotusAPI.MV;
 using Xunit;

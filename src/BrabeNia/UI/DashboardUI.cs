@@ -198,7 +198,7 @@ namespace BrabeNia.UI
             {
                 var g = e.Graphics;
                 const int label_height = 24;
-                var area = new Rectangle(10, 10, Width - 20, Height - 20 - label_height);
+                var area = new Rectangle(10, 10 + label_height, Width - 20, Height - 20 - 2 * label_height);
                 using (var pen = new Pen(Color.FromArgb(85, 110, 118)))
                     g.DrawLine(pen, area.Left, area.Bottom, area.Right, area.Bottom);
                 if (Bars.Count == 0 || area.Width <= 0 || area.Height <= 0)
@@ -219,6 +219,8 @@ namespace BrabeNia.UI
                         float ng_h = (float)area.Height * Bars[i].NG / max;
                         g.FillRectangle(ok_brush, x, area.Bottom - ok_h, bar, ok_h);
                         g.FillRectangle(ng_brush, x + bar, area.Bottom - ng_h, bar, ng_h);
+                        g.DrawString(Bars[i].OK.ToString(), Font, text_brush, new RectangleF(x - bar, area.Bottom - ok_h - label_height, bar * 3, label_height), format);
+                        g.DrawString(Bars[i].NG.ToString(), Font, text_brush, new RectangleF(x, area.Bottom - ng_h - label_height, bar * 3, label_height), format);
                         g.DrawString(Bars[i].Time, Font, text_brush, new RectangleF(area.Left + i * slot, area.Bottom + 2, slot, label_height), format);
                     }
                 }

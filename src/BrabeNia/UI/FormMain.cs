@@ -163,7 +163,7 @@ namespace BrabeNia.UI
             nChannel = System.Convert.ToInt32(pLight.m_strChannel);
             // Unlike the four-channel path, the index is not checked against 0 here, and the
             // method always returns true.
-            nString  = System.Convert.ToInt32(pLight.m_pstrLed);
+            nString  = System.Convert.ToInt32(pLight.m_pstrLed[nStep]);
 
             m_ALightManager.SetValue(nIndex, nChannel, nString);
             if (bDelay == true)

@@ -158,7 +158,7 @@ namespace BrabeNia.Tests
         /// stand-in, runs ALightManager.Init and then act, and returns the commands the stand-in
         /// received once there are count of them (or after 5 s).
         /// </summary>
-        List<string> RunController(string type, string uiChannel, string iniPoint, Action<ALightManager> act, int count)
+        internal List<string> RunController(string type, string uiChannel, string iniPoint, Action<ALightManager> act, int count)
         {
             string port = Path.Combine(m_dir, "light0");
             string log = Path.Combine(m_dir, "light.log");

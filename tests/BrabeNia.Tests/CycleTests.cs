@@ -1,0 +1,189 @@
+using BrabeNia.UI;
+using LotusAPI;
+using LotusAPI.Math;
+using LotusAPI.MV;
+using System;
+using System.Data;
+using System.Diagnostics;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Net.Sockets;
+using System.Text;
+using System.Windows.Forms;
+using Xunit;
+using Image = LotusAPI.MV.Image;
+
+namespace BrabeNia.Tests
+{
+    /// <summary>
+    /// The inspection cycle as the program joins it: FormMain with its settings in a temporary
+    /// folder, frames from the camera stand-in, the light controller stand-in, robot messages over
+    /// UDP on 127.0.0.1 and the PLC's SEGMENT block in its memory file.
+    /// </summary>
+    [Collection("Global")]
+    public class CycleTests : IDisposable
+    {
+        readonly string m_dir = Path.Combine(Path.GetTempPath(), "brabenia-cycle-" + Guid.NewGuid().ToString("N"));
+        readonly string m_oldConfigDir = Registry.GetStringValue("ConfigDirectory", "./Settings");
+        readonly string m_oldResultDir = Registry.GetStringValue("ResultDir", "D:/RESULTS");
+        readonly int m_oldPort = Registry.GetIntValue("Setting", "LocalPort", 2000);
+        readonly int m_port = new Random().Next(20000, 30000);
+
+        public CycleTests()
+        {
+            string settings = Path.Combine(m_dir, "Settings");
+            Directory.CreateDirectory(Path.Combine(settings, "Models", "M1", "Camera1"));
+            Registry.SetValue("ConfigDirectory", settings);
+            Registry.SetValue("ResultDir", Path.Combine(m_dir, "Results"));
+            Registry.SetValue("Setting", "RemoteIP", "127.0.0.1");
+            Registry.SetValue("Setting", "LocalPort", m_port);
+            Registry.SetValue("Camera", "CaptureFPS", 10);
+
+            File.Copy("Settings/controller_settings.json", Path.Combine(settings, "controller_settings.json"));
+            File.WriteAllText(Path.Combine(settings, "plc_setting.json"), File.ReadAllText("Settings/plc_setting.json")
+                .Replace("Settings/plc_memory.bin", Path.Combine(m_dir, "plc_memory.bin")));
+            File.WriteAllText(Path.Combine(settings, "camera_setting.json"),
+                "{ \"Camera1\": { \"Folder\": \"" + Path.Combine(m_dir, "Frames") + "\" } }");
+            Directory.CreateDirectory(Path.Combine(m_dir, "Frames"));
+            SaveFrame(false);
+
+            // One model: car number 12, one section with one inspected frame at 0 ms, one ROI
+            // along the bead with the allowed width 30..50 px.
+            string data = Path.Combine(settings, "Models", "M1");
+            new Image(new Bitmap(1280, 1024)).Save(Path.Combine(data, "model.png"));
+            File.WriteAllText(Path.Combine(data, "timing.json"), "[0.0]");
+            var config = new DetectorConfig();
+            var roi = new RectangleRegion { P1 = new Point2f(20, 256), P2 = new Point2f(620, 256), Width = 100 };
+            config.ROIs.Add(new DetectorConfig.DetectionRegion { ROI = roi, VizROI = roi, ThresholdLower = 30, ThresholdUpper = 50 });
+            var model = new ModelConfig { ModelName = "M1", CarNumber = 12, CarType = "SUV", DetectorConfigs = new[] { config } };
+            var json = new Json();
+            json.FromArray(new[] { model });
+            Json.WriteToFile(Path.Combine(settings, "model_setting.json"), json);
+        }
+
+        public void Dispose()
+        {
+            Global.Terminate();
+            Global.CameraCaptureThread = null;
+            Global.Cam1 = null;
+            Registry.SetValue("ConfigDirectory", m_oldConfigDir);
+            Registry.SetValue("ResultDir", m_oldResultDir);
+            Registry.SetValue("Setting", "LocalPort", m_oldPort);
+        }
+
+        /// <summary>A dark frame with a bright 40 px bead, narrowed to 20 px on its right half.</summary>
+        void SaveFrame(bool narrowed)
+        {
+            using (var bmp = new Bitmap(640, 512, PixelFormat.Format24bppRgb))
+            {
+                using (var g = Graphics.FromImage(bmp))
+                {
+                    g.Clear(Color.FromArgb(30, 30, 30));
+                    g.FillRectangle(Brushes.White, 0, 236, 640, 40);
+                    if (narrowed)
+                    {
+                        g.FillRectangle(Brushes.Black, 320, 236, 320, 10);
+                        g.FillRectangle(Brushes.Black, 320, 266, 320, 10);
+                    }
+                }
+                bmp.Save(Path.Combine(m_dir, "Frames", "frame.png"), ImageFormat.Png);
+            }
+        }
+
+        [Fact]
+        public void TwoCars_GoodBeadByRobotSignals_NarrowedBeadByPlcSegment_SaveOkThenNg()
+        {
+            string lamp = Path.Combine(m_dir, "lamp.log");
+            Environment.SetEnvironmentVariable("UX64_LOG", lamp);
+            var lights = new LightTests();
+            try
+            {
+                var commands = lights.RunController("2", "1", "[VisionType0]\nPoint0_Light_Index=0\nPoint0_Light_Channel=1\nPoint0_Light_Led0=46\n", mgr =>
+                {
+                    Global.CameraCaptureThread?.Stop();
+                    Global.CameraCaptureThread = null;
+                    Global.Cam1 = null;
+                    var form = new FormMain();
+                    form.Show();
+                    Pump(() => false, 2500); // the robot server and PLC polling start after 2 s
+
+                    using (var robot = new UdpClient())
+                    {
+                        Action<string> send = msg =>
+                        {
+                            byte[] bytes = Encoding.ASCII.GetBytes(msg);
+                            robot.Send(bytes, bytes.Length, "127.0.0.1", m_port);
+                            Pump(() => false, 500); // VISION_START waits 300 ms for the lights
+                        };
+
+                        send("CTYPE12");
+                        send("VS");
+                        send("SS");
+                        Pump(() => Results("OK") == 1, 5000);
+                        send("SE");
+                        send("VE");
+
+                        SaveFrame(true);
+                        send("CTYPE12");
+                        send("VS");
+                        SetSegmentBit();
+                        Pump(() => Results("NG") == 1, 5000);
+                        send("VE");
+                    }
+                    form.Hide();
+                }, 8);
+
+                Assert.Contains("<STX>CCH11<ETX>", commands);   // lights on at VISION_START
+                Assert.Contains("<STX>WCH1046<ETX>", commands); // and their level
+                Assert.Contains("<STX>CCH10<ETX>", commands);   // off at VISION_END
+            }
+            finally
+            {
+                lights.Dispose();
+                Environment.SetEnvironmentVariable("UX64_LOG", null);
+            }
+
+            DataTable ok = DbUtils.GetTodayRecords("OK"), ng = DbUtils.GetTodayRecords("NG");
+            Assert.Equal(1, ok.Rows.Count);
+            Assert.Equal(1, ng.Rows.Count);
+            foreach (DataRow row in new[] { ok.Rows[0], ng.Rows[0] })
+            {
+                Assert.Equal("M1", row["ModelName"]);
+                Assert.True(File.Exists(row["ScreenShot"].ToString()));
+                Assert.True(File.Exists(row["RessultDir"] + "/result.png"));
+                Assert.True(File.Exists(row["RessultDir"] + "/Inspect/0001.png"));
+            }
+            Assert.Contains("/TOTAL_OK/", ok.Rows[0]["ScreenShot"].ToString());
+            Assert.Contains("/TOTAL_NG/", ng.Rows[0]["ScreenShot"].ToString());
+
+            // PLC output word 10: bit 0 OK, bit 1 NG; the lamp showed OK and then NG.
+            byte[] memory = File.ReadAllBytes(Path.Combine(m_dir, "plc_memory.bin"));
+            Assert.Equal(3, memory[20] & 3);
+            Assert.Equal(new[] { "00 00 01 00 00 00", "00 00 00 00 00 00", "01 00 00 00 00 01", "00 00 00 00 00 00" },
+                File.ReadAllLines(lamp));
+        }
+
+        // Bit 0 of the SEGMENT block's first word (word 0, low byte first) is set: SECTION_START.
+        void SetSegmentBit()
+        {
+            string path = Path.Combine(m_dir, "plc_memory.bin");
+            byte[] memory = File.ReadAllBytes(path);
+            memory[0] |= 1;
+            File.WriteAllBytes(path, memory);
+        }
+
+        static int Results(string result) => DbUtils.GetTodayRecords(result)?.Rows.Count ?? 0;
+
+        static void Pump(Func<bool> done, int ms)
+        {
+            var sw = Stopwatch.StartNew();
+            while (!done() && sw.ElapsedMilliseconds < ms)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(10);
+            }
+        }
+    }
+}

@@ -231,7 +231,9 @@ namespace BrabeNia
                 try
                 {
                     m_camSampleDir1 = value;
-                    SampleImageFiles1 = Directory.GetFiles(m_camSampleDir1);
+                    // In name order, which is the order of Timing (the listing order depends on the
+                    // file system).
+                    SampleImageFiles1 = Directory.GetFiles(m_camSampleDir1).OrderBy(f => f, StringComparer.Ordinal).ToArray();
                 }
                 catch (Exception)
                 {

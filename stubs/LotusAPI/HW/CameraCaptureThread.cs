@@ -143,7 +143,11 @@ namespace LotusAPI.HW
                         Monitor.Wait(_lock, (int)System.Math.Ceiling(System.Math.Min(wait, int.MaxValue)));
                         continue;
                     }
-                    _nextTick = (long)(timeMs / _period) + 1;
+                    // A frame's time is its trigger time on the engine's clock: the first frame
+                    // after RestartTimingEngine is at 0 ms.
+                    long tick = (long)(timeMs / _period);
+                    timeMs = tick * _period;
+                    _nextTick = tick + 1;
                     frameId = _frameId++;
                     cams = _cams;
                 }

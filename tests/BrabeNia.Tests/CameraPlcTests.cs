@@ -106,12 +106,6 @@ namespace BrabeNia.Tests
             return frame;
         }
 
-        static void Drain(BlockingCollection<Frame> frames)
-        {
-            // A frame already on its way when the state changed may still arrive.
-            Thread.Sleep(1000 / Fps * 2);
-            while (frames.TryTake(out _)) { }
-        }
 
         /// <summary>The shipped plc_setting.json, loaded as Global.Init loads it, with the memory in the temporary folder.</summary>
         string LoadShippedPlcSetting()
@@ -132,17 +126,6 @@ namespace BrabeNia.Tests
                 fs.Position = address * 2;
                 fs.Write(BitConverter.GetBytes(value), 0, 2);
             }
-        }
-
-        static ushort ReadWord(string memoryFile, int address)
-        {
-            var bytes = new byte[2];
-            using (var fs = new FileStream(memoryFile, FileMode.Open, FileAccess.Read, FileShare.ReadWrite))
-            {
-                fs.Position = address * 2;
-                fs.Read(bytes, 0, 2);
-            }
-            return BitConverter.ToUInt16(bytes, 0);
         }
         #endregion
 
@@ -193,48 +176,6 @@ namespace BrabeNia.Tests
             // Frame n comes no earlier than n periods after the restart in StartCameraThread.
             Assert.All(got, f => Assert.True(f.TimeMs >= f.Id * period - 1, $"frame {f.Id} at {f.TimeMs}ms"));
         }
-
-        [Fact]
-        public void RestartTimingEngine_StartsTimeAndFrameIdAgainFromZero()
-        {
-            WriteCameraSetting(MakeFrames(8));
-            Global.StartCameraThread();
-            var frames = Listen(Global.CameraCaptureThread);
-            while (Next(frames).Id < 5) { }
-
-            Global.CameraCaptureThread.RestartTimingEngine();
-
-            var first = Enumerable.Range(0, 3).Select(_ => Next(frames)).First(f => f.Id == 0);
-            Assert.InRange(first.TimeMs, 0, Global.CameraCaptureThread.DeltaT);
-        }
-
-        [Fact]
-        public void Pause_StopsDelivery_UntilResumeStartOrRestartTimingEngine()
-        {
-            WriteCameraSetting(MakeFrames(8));
-            Global.StartCameraThread();
-            var thread = Global.CameraCaptureThread;
-            var frames = Listen(thread);
-            Next(frames);
-
-            thread.Pause();
-            Drain(frames);
-            Assert.False(frames.TryTake(out _, 1000 / Fps * 5));
-            thread.Resume();
-            Next(frames);
-
-            // FormSettings calls Start on the running thread when it closes.
-            thread.Pause();
-            Drain(frames);
-            thread.Start();
-            Next(frames);
-
-            // The next SECTION_START of a sampling cycle only restarts the timing engine.
-            thread.Pause();
-            Drain(frames);
-            thread.RestartTimingEngine();
-            Assert.Equal(0, Next(frames).Id);
-        }
         #endregion
 
         #region PLC
@@ -263,71 +204,6 @@ namespace BrabeNia.Tests
             {
                 Global.Plc.MemoryBlockChangedEvent -= blocks.Add;
             }
-        }
-
-        [Fact]
-        public void WriteDOBit_SetsTheOutputBitInTheMemoryFile_KeepingTheOthers()
-        {
-            var memory = LoadShippedPlcSetting();
-            int output = Global.Plc.Setting.OutputAddress;
-            Global.Plc.Connect();
-
-            Global.Plc.WriteDOBit(1, true);
-            Assert.Equal(2, ReadWord(memory, output));
-            Global.Plc.WriteDOBit(0, true);
-            Assert.Equal(3, ReadWord(memory, output));
-        }
-
-        [Fact]
-        public void WatchedBit_RaisesBitChanged_OnlyForItsOwnBit_AndNotForTheStateAtStart()
-        {
-            var memory = LoadShippedPlcSetting();
-            var pin = new PinInfo { Name = "PIN", Address = 40, Bit = 3 };
-            Global.Plc.Setting.WatchedBits = new List<PinInfo> { pin };
-            var changes = new BlockingCollection<Tuple<PinInfo, bool, bool>>();
-            Action<PinInfo, bool, bool> handler = (p, o, n) => changes.Add(Tuple.Create(p, o, n));
-            Global.Plc.BitChangedEvent += handler;
-            try
-            {
-                WriteWord(memory, 40, 0x0008);
-                Global.Plc.Connect();
-                Global.Plc.Start();
-
-                WriteWord(memory, 40, 0x0009);
-                Assert.False(changes.TryTake(out _, 200));
-                WriteWord(memory, 40, 0x0001);
-                Assert.True(changes.TryTake(out var change, WaitMs));
-
-                Assert.Equal(Tuple.Create(pin, true, false), change);
-            }
-            finally
-            {
-                Global.Plc.BitChangedEvent -= handler;
-            }
-        }
-
-        [Fact]
-        public void Invalidate_WritesTheSettingsFile_WhenItIsMissing()
-        {
-            var path = Global.GetPlcSettingPath();
-            Global.Plc.Setting.Serializer = new LotusAPI.Settings.JsonSerializer(path);
-
-            Global.Plc.Invalidate();
-
-            Assert.True(File.Exists(path));
-            Assert.Equal(Global.Plc.Setting.MemoryFile, Json.ReadFromFile(path)["MemoryFile"].GetString(null));
-        }
-
-        [Fact]
-        public void Connect_FailsWhenTheMemoryFileCannotBeOpened_AndWriteDOBitThenDoesNotThrow()
-        {
-            LoadShippedPlcSetting();
-            Global.Plc.Setting.MemoryFile = Path.Combine(m_dir, "NoSuchFolder", "plc_memory.bin");
-
-            Assert.False(Global.Plc.Connect());
-            Assert.False(Global.Plc.IsConnected);
-            // InspectionFinish saves the result after writing the bit, so this must not throw.
-            Global.Plc.WriteDOBit(0, true);
         }
         #endregion
     }

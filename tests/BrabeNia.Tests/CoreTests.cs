@@ -204,17 +204,22 @@ namespace BrabeNia.Tests
         }
 
         [Fact]
-        public void SampleTimingFileGivesTheModelSections()
+        public void SampleTimingFileGivesTheModelSections_AndItsImagesInTimingOrder()
         {
-            // Saved as InspectionResult saves a sample's timing.json: 0 starts a section.
+            // Saved as InspectionResult saves a sample's timing.json and images: 0 starts a section.
             Json timing = new double[] { 0, 1.5, 3.0, 0, 2.0 };
-            Directory.CreateDirectory(Global.GetModelDataPath() + "/T1");
-            timing.Save(Global.GetModelDataPath() + "/T1/timing.json");
+            string dir = Global.GetModelDataPath() + "/T1";
+            Directory.CreateDirectory(dir + "/Camera1");
+            timing.Save(dir + "/timing.json");
+            string[] names = { "00_0000.png", "00_0001.png", "00_0002.png", "01_0003.png", "01_0004.png" };
+            foreach (var name in names)
+                File.WriteAllText(dir + "/Camera1/" + name, "");
 
             var model = new ModelConfig { ModelName = "T1" };
 
             Assert.Equal(new[] { 0, 1.5, 3.0, 0, 2.0 }, model.Timing);
             Assert.Equal(2, model.SectionCount);
+            Assert.Equal(names, model.SampleImageFiles1.Select(Path.GetFileName));
         }
     }
 }

@@ -28,6 +28,7 @@ namespace BrabeNia.Tests
         readonly string m_dir = Path.Combine(Path.GetTempPath(), "brabenia-cycle-" + Guid.NewGuid().ToString("N"));
         readonly string m_oldConfigDir = Registry.GetStringValue("ConfigDirectory", "./Settings");
         readonly string m_oldResultDir = Registry.GetStringValue("ResultDir", "D:/RESULTS");
+        readonly string m_oldSampleDir = Registry.GetStringValue("SampleDirectory", "./Samples");
         readonly int m_oldPort = Registry.GetIntValue("Setting", "LocalPort", 2000);
         readonly int m_port = new Random().Next(20000, 30000);
 
@@ -37,6 +38,7 @@ namespace BrabeNia.Tests
             Directory.CreateDirectory(Path.Combine(settings, "Models", "M1", "Camera1"));
             Registry.SetValue("ConfigDirectory", settings);
             Registry.SetValue("ResultDir", Path.Combine(m_dir, "Results"));
+            Registry.SetValue("SampleDirectory", Path.Combine(m_dir, "Samples"));
             Registry.SetValue("Setting", "RemoteIP", "127.0.0.1");
             Registry.SetValue("Setting", "LocalPort", m_port);
             Registry.SetValue("Camera", "CaptureFPS", 10);
@@ -49,8 +51,9 @@ namespace BrabeNia.Tests
             Directory.CreateDirectory(Path.Combine(m_dir, "Frames"));
             SaveFrame(false);
 
-            // One model: car number 12, one section with one inspected frame at 0 ms, one ROI
-            // along the bead with the allowed width 30..50 px.
+            // Model M1: car number 12, one section with one inspected frame at 0 ms, one ROI
+            // along the bead with the allowed width 30..50 px. Model M2 (car number 13) has no
+            // detector configs yet, so its cycles are sampled.
             string data = Path.Combine(settings, "Models", "M1");
             new Image(new Bitmap(1280, 1024)).Save(Path.Combine(data, "model.png"));
             File.WriteAllText(Path.Combine(data, "timing.json"), "[0.0]");
@@ -59,7 +62,7 @@ namespace BrabeNia.Tests
             config.ROIs.Add(new DetectorConfig.DetectionRegion { ROI = roi, VizROI = roi, ThresholdLower = 30, ThresholdUpper = 50 });
             var model = new ModelConfig { ModelName = "M1", CarNumber = 12, CarType = "SUV", DetectorConfigs = new[] { config } };
             var json = new Json();
-            json.FromArray(new[] { model });
+            json.FromArray(new[] { model, new ModelConfig { ModelName = "M2", CarNumber = 13, CarType = "VAN" } });
             Json.WriteToFile(Path.Combine(settings, "model_setting.json"), json);
         }
 
@@ -70,6 +73,7 @@ namespace BrabeNia.Tests
             Global.Cam1 = null;
             Registry.SetValue("ConfigDirectory", m_oldConfigDir);
             Registry.SetValue("ResultDir", m_oldResultDir);
+            Registry.SetValue("SampleDirectory", m_oldSampleDir);
             Registry.SetValue("Setting", "LocalPort", m_oldPort);
         }
 
@@ -93,7 +97,7 @@ namespace BrabeNia.Tests
         }
 
         [Fact]
-        public void TwoCars_GoodBeadByRobotSignals_NarrowedBeadByPlcSegment_SaveOkThenNg()
+        public void Cars_GoodBeadByRobotSignals_NarrowedBeadByPlcSegment_SaveOkThenNg_AndANewModelIsSampled()
         {
             string lamp = Path.Combine(m_dir, "lamp.log");
             Environment.SetEnvironmentVariable("UX64_LOG", lamp);
@@ -131,6 +135,13 @@ namespace BrabeNia.Tests
                         SetSegmentBit();
                         Pump(() => Results("NG") == 1, 5000);
                         send("VE");
+
+                        send("CTYPE13");
+                        send("VS");
+                        send("SS");
+                        Pump(() => false, 250); // SECTION_END between two frames
+                        send("SE");
+                        send("VE");
                     }
                     form.Hide();
                 }, 8);
@@ -162,7 +173,14 @@ namespace BrabeNia.Tests
             byte[] memory = File.ReadAllBytes(Path.Combine(m_dir, "plc_memory.bin"));
             Assert.Equal(3, memory[20] & 3);
             Assert.Equal(new[] { "00 00 01 00 00 00", "00 00 00 00 00 00", "01 00 00 00 00 01", "00 00 00 00 00 00" },
-                File.ReadAllLines(lamp));
+                File.ReadAllLines(lamp).Take(4));
+
+            // The sampled section: its frames from 0 ms on at the 10 fps period, and their timing.
+            string sample = Directory.GetDirectories(Path.Combine(m_dir, "Samples", "M2_VAN")).Single();
+            double[] timing = (double[])Json.ReadFromFile(Path.Combine(sample, "timing.json"));
+            Assert.Equal(0.0, timing[0]);
+            Assert.Equal(100.0, timing[1]);
+            Assert.Equal(timing.Length, Directory.GetFiles(Path.Combine(sample, "Camera1"), "00_*.png").Length);
         }
 
         // Bit 0 of the SEGMENT block's first word (word 0, low byte first) is set: SECTION_START.

@@ -17,7 +17,7 @@ using Xunit;
 namespace BrabeNia.Tests
 {
     /// <summary>
-    /// The detector editor's width profile graph. (The Log page job is in PagesTests; the model
+    /// The detector editor's sample view and width profile graph. (The Log page job is in PagesTests; the model
     /// export/import below its file dialogs is a file copy plus Global.LoadModelConfig, whose
     /// round trip CoreTests covers.)
     /// </summary>
@@ -134,6 +134,43 @@ namespace BrabeNia.Tests
                     Assert.Contains("ROI_0", stats.Text);
                     Assert.Contains("MIN(최소 폭): 20", stats.Text);
                     Assert.Contains("NG: 100.00%", stats.Text);
+                }
+            });
+        }
+    
+        [Fact]
+        public void DetectorEditor_LeftDragDrawsARegionAtTheImagePosition_AndTheWheelWidensIt()
+        {
+            var modelDir = Path.Combine(Global.GetModelDataPath(), "Drag");
+            Directory.CreateDirectory(Path.Combine(modelDir, "Camera1"));
+            using (var overview = new Bitmap(320, 240)) overview.Save(Path.Combine(modelDir, "model.png"), ImageFormat.Png);
+            SaveSample(Path.Combine(modelDir, "Camera1", "sample1.png"));
+            var model = new ModelConfig { ModelName = "Drag", DetectorConfigs = new[] { new DetectorConfig() } };
+
+            OnUiThread(() =>
+            {
+                using (var editor = new FormDetectorEditor(model))
+                {
+                    var handle = editor.Handle;
+                    var view = editor.Controls.Find("imgview", true).Single();
+                    Action<string, int, int> mouse = (name, x, y) => typeof(Control)
+                        .GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                        .Invoke(view, new object[] { new MouseEventArgs(MouseButtons.Left, 1, x, y, name == "OnMouseWheel" ? 120 : 0) });
+                    int cx = view.ClientSize.Width / 2, cy = view.ClientSize.Height / 2;
+
+                    // A drag across the view's centre, which shows the sample's centre (320, 240).
+                    mouse("OnMouseDown", cx - 50, cy);
+                    mouse("OnMouseMove", cx + 50, cy);
+                    mouse("OnMouseUp", cx + 50, cy);
+                    var region = (DetectorConfig.DetectionRegion)typeof(FormDetectorEditor)
+                        .GetField("crrRegion", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(editor);
+                    Assert.InRange((region.ROI.P1.X + region.ROI.P2.X) / 2, 319, 321);
+                    Assert.InRange(region.ROI.P1.Y, 239, 241);
+                    Assert.True(region.ROI.P2.X - region.ROI.P1.X > 0);
+                    Assert.Equal(100, region.ROI.Width);
+
+                    mouse("OnMouseWheel", cx, cy);
+                    Assert.Equal(102, region.ROI.Width);
                 }
             });
         }

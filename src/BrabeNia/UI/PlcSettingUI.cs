@@ -91,15 +91,13 @@ namespace BrabeNia.UI
             // 
             // tableLayoutPanel1
             // 
-            this.tableLayoutPanel1.BackColor = Color.FromArgb(0, 44, 55);
+            SettingPageStyle.StylePageLayout(this.tableLayoutPanel1);
             this.tableLayoutPanel1.ColumnCount = 1;
             this.tableLayoutPanel1.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.tableLayoutPanel2, 0, 0);
             this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 1);
-            this.tableLayoutPanel1.Dock = DockStyle.Fill;
             this.tableLayoutPanel1.Location = new Point(0, 0);
             this.tableLayoutPanel1.Name = "tableLayoutPanel1";
-            this.tableLayoutPanel1.Padding = new Padding(5);
             this.tableLayoutPanel1.RowCount = 2;
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Absolute, 32F));
             this.tableLayoutPanel1.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
@@ -108,7 +106,7 @@ namespace BrabeNia.UI
             // 
             // tableLayoutPanel2
             // 
-            this.tableLayoutPanel2.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            SettingPageStyle.StyleButtonBar(this.tableLayoutPanel2);
             this.tableLayoutPanel2.ColumnCount = 3;
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Absolute, 96F));
             this.tableLayoutPanel2.ColumnStyles.Add(new ColumnStyle(SizeType.Percent, 100F));
@@ -116,53 +114,19 @@ namespace BrabeNia.UI
             this.tableLayoutPanel2.Controls.Add(this.btSave, 0, 0);
             this.tableLayoutPanel2.Controls.Add(this.lblConnection, 2, 0);
             this.tableLayoutPanel2.Location = new Point(5, 5);
-            this.tableLayoutPanel2.Margin = new Padding(0);
             this.tableLayoutPanel2.Name = "tableLayoutPanel2";
-            this.tableLayoutPanel2.RowCount = 1;
-            this.tableLayoutPanel2.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
             this.tableLayoutPanel2.Size = new Size(683, 32);
             this.tableLayoutPanel2.TabIndex = 3;
             // 
             // btSave
             // 
-            this.btSave.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.btSave.BackColor = Color.Transparent;
-            this.btSave.BorderColor = Color.FromArgb(0, 33, 44);
-            this.btSave.BorderCorners = BorderCorners.All;
-            this.btSave.BorderRadius = 5;
-            this.btSave.BorderWidth = 0;
-            this.btSave.Checked = false;
-            this.btSave.ColorClick = Color.FromArgb(0, 33, 44);
-            this.btSave.ColorHover = Color.FromArgb(0, 142, 212);
-            this.btSave.ContentBackColor = Color.FromArgb(0, 54, 66);
-            this.btSave.ContentBackColor1 = Color.FromArgb(0, 142, 212);
-            this.btSave.CurrentDisplayStyle = WELDEFEN.UIControls.Label.DisplayStyle.Default;
-            this.btSave.DebugMode = false;
-            this.btSave.EnableClick = true;
-            this.btSave.EnableDoubleClick = true;
-            this.btSave.Font = new Font("Segoe UI", 12F);
-            this.btSave.ForeColor = Color.FromArgb(239, 231, 212);
-            this.btSave.ForeColor1 = Color.FromArgb(0, 33, 44);
+            SettingPageStyle.StyleButton(this.btSave);
             this.btSave.Image = global::BrabeNia.Properties.Resources.save_24;
-            this.btSave.ImagePadding = new Padding(5, 0, 5, 0);
-            this.btSave.ImagePosition = WELDEFEN.UIControls.Label.ImgPosition.Left;
-            this.btSave.ImageSize = 24;
-            this.btSave.ImageSizeMode = WELDEFEN.UIControls.UIControl.SizeMode.CenterImage;
-            this.btSave.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             this.btSave.Location = new Point(1, 1);
-            this.btSave.Margin = new Padding(1);
             this.btSave.Name = "btSave";
-            this.btSave.ShowTag = false;
             this.btSave.Size = new Size(94, 30);
-            this.btSave.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             this.btSave.TabIndex = 1;
-            this.btSave.TagColor = Color.FromArgb(218, 66, 129);
-            this.btSave.TagOffset = 5;
-            this.btSave.TagPadding = 3;
-            this.btSave.TagPosition = WELDEFEN.UIControls.Label.ImgPosition.Right;
-            this.btSave.TagWidth = 5;
             this.btSave.Text = "저장";
-            this.btSave.TextAlignment = StringAlignment.Center;
             this.btSave.Click += new System.EventHandler(this.btSave_Click);
             // 
             // lblConnection
@@ -181,56 +145,19 @@ namespace BrabeNia.UI
             // 
             // panel1
             // 
-            this.panel1.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
-            this.panel1.BackColor = Color.Transparent;
-            this.panel1.BorderColor = Color.FromArgb(85, 110, 118);
-            this.panel1.BorderCorners = BorderCorners.All;
-            this.panel1.BorderRadius = 5;
-            this.panel1.BorderWidth = 0;
-            this.panel1.ContentBackColor = Color.FromArgb(0, 44, 55);
-            this.panel1.ContentBackColor1 = Color.FromArgb(0, 142, 212);
+            SettingPageStyle.StylePanel(this.panel1);
             this.panel1.Controls.Add(this.pgrid);
-            this.panel1.DebugMode = false;
-            this.panel1.EnableClick = true;
-            this.panel1.EnableDoubleClick = true;
-            this.panel1.Font = new Font("Segoe UI", 12F);
-            this.panel1.ForeColor = Color.FromArgb(85, 110, 118);
-            this.panel1.ForeColor1 = Color.FromArgb(0, 44, 55);
-            this.panel1.Image = null;
-            this.panel1.ImageSizeMode = WELDEFEN.UIControls.UIControl.SizeMode.CenterImage;
-            this.panel1.InterpolationMode = System.Drawing.Drawing2D.InterpolationMode.HighQualityBicubic;
             this.panel1.Location = new Point(5, 37);
-            this.panel1.Margin = new Padding(0);
             this.panel1.Name = "panel1";
-            this.panel1.Padding = new Padding(5);
             this.panel1.Size = new Size(683, 389);
-            this.panel1.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.HighQuality;
             this.panel1.TabIndex = 1;
             // 
             // pgrid
             // 
-            this.pgrid.BackColor = Color.FromArgb(0, 44, 55);
-            this.pgrid.CategoryForeColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.CommandsActiveLinkColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.CommandsBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.CommandsDisabledLinkColor = Color.FromArgb(0, 54, 66);
-            this.pgrid.CommandsForeColor = Color.FromArgb(0, 44, 55);
-            this.pgrid.CommandsLinkColor = Color.FromArgb(0, 142, 212);
-            this.pgrid.Dock = DockStyle.Fill;
-            this.pgrid.Font = new Font("Segoe UI", 12F);
-            this.pgrid.HelpBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.HelpForeColor = Color.FromArgb(85, 110, 118);
-            this.pgrid.HelpVisible = false;
-            this.pgrid.LineColor = Color.FromArgb(0, 54, 66);
+            SettingPageStyle.StylePropertyGrid(this.pgrid, new Size(673, 379));
             this.pgrid.Location = new Point(5, 5);
-            this.pgrid.Margin = new Padding(5);
             this.pgrid.Name = "pgrid";
-            this.pgrid.PropertySort = PropertySort.Categorized;
-            this.pgrid.Size = new Size(673, 379);
             this.pgrid.TabIndex = 0;
-            this.pgrid.ToolbarVisible = false;
-            this.pgrid.ViewBackColor = Color.FromArgb(0, 33, 44);
-            this.pgrid.ViewForeColor = Color.FromArgb(239, 231, 212);
             // 
             // PlcSettingUI
             // 

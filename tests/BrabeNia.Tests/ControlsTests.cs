@@ -46,39 +46,6 @@ namespace BrabeNia.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// Runs the form code on a thread of its own and fails instead of hanging when the code
-        /// stops at a modal message box.
-        /// </summary>
-        static void OnUiThread(Action action)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { action(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "The form code did not return (a modal dialog?)");
-            if (error != null) throw new Exception(error.Message, error);
-        }
-
-        /// <summary>
-        /// Processes window messages (the log view's update timer) until done() or 5 s. Under Mono
-        /// a Forms timer ticks on a thread other than the first WinForms thread only once that
-        /// thread owns a window handle.
-        /// </summary>
-        static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(5);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         /// <summary>A 640x480 dark sample with a bright 20 px bead in rows 110..129.</summary>
         static void SaveSample(string path)
@@ -115,7 +82,7 @@ namespace BrabeNia.Tests
             model.DetectorConfigs = new[] { config };
             Assert.Equal(1, model.SampleCount);
 
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 using (var editor = new FormDetectorEditor(model))
                 {
@@ -130,7 +97,7 @@ namespace BrabeNia.Tests
                     Assert.InRange(graph.Xaxis.Max, 1, 1.2);
 
                     var handle = editor.Handle;
-                    PumpUntil(() => stats.Text.Contains("NG:"));
+                    UiThread.PumpUntil(() => stats.Text.Contains("NG:"));
                     Assert.Contains("ROI_0", stats.Text);
                     Assert.Contains("MIN(최소 폭): 20", stats.Text);
                     Assert.Contains("NG: 100.00%", stats.Text);
@@ -147,7 +114,7 @@ namespace BrabeNia.Tests
             SaveSample(Path.Combine(modelDir, "Camera1", "sample1.png"));
             var model = new ModelConfig { ModelName = "Drag", DetectorConfigs = new[] { new DetectorConfig() } };
 
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 using (var editor = new FormDetectorEditor(model))
                 {

@@ -4,14 +4,12 @@ using LotusAPI.Math;
 using LotusAPI.MV;
 using System;
 using System.Data;
-using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
 using System.Linq;
 using System.Net.Sockets;
 using System.Text;
-using System.Windows.Forms;
 using Xunit;
 using Image = LotusAPI.MV.Image;
 
@@ -111,7 +109,7 @@ namespace BrabeNia.Tests
                     Global.Cam1 = null;
                     var form = new FormMain();
                     form.Show();
-                    Pump(() => false, 2500); // the robot server and PLC polling start after 2 s
+                    UiThread.PumpUntil(() => false, 2500); // the robot server and PLC polling start after 2 s
 
                     using (var robot = new UdpClient())
                     {
@@ -119,13 +117,13 @@ namespace BrabeNia.Tests
                         {
                             byte[] bytes = Encoding.ASCII.GetBytes(msg);
                             robot.Send(bytes, bytes.Length, "127.0.0.1", m_port);
-                            Pump(() => false, 500); // VISION_START waits 300 ms for the lights
+                            UiThread.PumpUntil(() => false, 500); // VISION_START waits 300 ms for the lights
                         };
 
                         send("CTYPE12");
                         send("VS");
                         send("SS");
-                        Pump(() => Results("OK") == 1, 5000);
+                        UiThread.PumpUntil(() => Results("OK") == 1, 5000);
                         send("SE");
                         send("VE");
 
@@ -133,13 +131,13 @@ namespace BrabeNia.Tests
                         send("CTYPE12");
                         send("VS");
                         SetSegmentBit();
-                        Pump(() => Results("NG") == 1, 5000);
+                        UiThread.PumpUntil(() => Results("NG") == 1, 5000);
                         send("VE");
 
                         send("CTYPE13");
                         send("VS");
                         send("SS");
-                        Pump(() => false, 250); // SECTION_END between two frames
+                        UiThread.PumpUntil(() => false, 250); // SECTION_END between two frames
                         send("SE");
                         send("VE");
                     }
@@ -193,15 +191,5 @@ namespace BrabeNia.Tests
         }
 
         static int Results(string result) => DbUtils.GetTodayRecords(result)?.Rows.Count ?? 0;
-
-        static void Pump(Func<bool> done, int ms)
-        {
-            var sw = Stopwatch.StartNew();
-            while (!done() && sw.ElapsedMilliseconds < ms)
-            {
-                Application.DoEvents();
-                System.Threading.Thread.Sleep(10);
-            }
-        }
     }
 }

@@ -152,14 +152,6 @@ namespace BrabeNia.Tests
                 .Select(r => Convert.ToDateTime(r.Cells[DbUtils.COL_DATE].Value)).ToList();
         }
 
-        static void Pump(Func<bool> done)
-        {
-            for (int i = 0; i < 200 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
         #endregion
 
         [Fact]
@@ -219,7 +211,7 @@ namespace BrabeNia.Tests
 
                 // Posted to the UI thread, not run on the caller's.
                 Assert.Equal("", progress.Text);
-                Pump(() => ok_count.Text == "7");
+                UiThread.PumpUntil(() => ok_count.Text == "7");
                 Assert.Equal("OK\nstat", progress.Text);
                 Assert.Equal("7", ok_count.Text);
             }
@@ -232,7 +224,7 @@ namespace BrabeNia.Tests
             try
             {
                 Logger.Info("pages-test-line");
-                Pump(() => page.LogView.Text.Contains("pages-test-line"));
+                UiThread.PumpUntil(() => page.LogView.Text.Contains("pages-test-line"));
                 Assert.Contains("pages-test-line", page.LogView.Text);
             }
             finally

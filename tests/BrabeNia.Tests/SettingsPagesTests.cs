@@ -52,34 +52,6 @@ namespace BrabeNia.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        /// <summary>
-        /// Runs the form code on a thread of its own and fails instead of hanging when the code
-        /// stops at a modal message box.
-        /// </summary>
-        static void OnUiThread(Action action)
-        {
-            Exception error = null;
-            var thread = new Thread(() =>
-            {
-                try { action(); }
-                catch (Exception e) { error = e; }
-            });
-            thread.IsBackground = true;
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.Start();
-            Assert.True(thread.Join(TimeSpan.FromSeconds(60)), "The form code did not return (a modal dialog?)");
-            if (error != null) throw new Exception(error.Message, error);
-        }
-
-        static void PumpUntil(Func<bool> done)
-        {
-            var end = DateTime.Now.AddSeconds(5);
-            while (!done() && DateTime.Now < end)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-        }
 
         static void Invoke(object target, string method)
         {
@@ -160,7 +132,7 @@ namespace BrabeNia.Tests
             var old = Registry.GetIntValue("RecentResultCount", 5);
             try
             {
-                OnUiThread(() =>
+                UiThread.Run(() =>
                 {
                     using (var form = new Form())
                     {
@@ -204,7 +176,7 @@ namespace BrabeNia.Tests
                 CameraUtils.ConnectCameraFromFile(Global.GetCameraSettingPath());
                 Assert.True(Global.Cam1.IsConnected);
 
-                OnUiThread(() =>
+                UiThread.Run(() =>
                 {
                     using (var form = new Form())
                     {
@@ -215,7 +187,7 @@ namespace BrabeNia.Tests
                         var grid = (PropertyGrid)page.Controls.Find("pgrid", true).Single();
                         var live = (PictureBox)page.Controls.Find("pbLive", true).Single();
                         Assert.Same(Global.Cam1, grid.SelectedObject);
-                        PumpUntil(() => live.Image != null);
+                        UiThread.PumpUntil(() => live.Image != null);
                         Assert.NotNull(live.Image);
                         Assert.Equal(new Size(320, 240), live.Image.Size);
 
@@ -267,7 +239,7 @@ namespace BrabeNia.Tests
             model.DetectorConfigs = new[] { source, target };
             Assert.Equal(2, model.SampleCount);
 
-            OnUiThread(() =>
+            UiThread.Run(() =>
             {
                 using (var editor = new FormDetectorEditor(model))
                 {
@@ -277,12 +249,12 @@ namespace BrabeNia.Tests
                     // Copy on the first trigger, paste on the second (the buttons, or Ctrl+C / Ctrl+V).
                     Invoke(editor, "btCopySetting_Click");
                     images.SelectedIndex = 1;
-                    PumpUntil(() => !stats.Text.Contains("ROI_0"));
+                    UiThread.PumpUntil(() => !stats.Text.Contains("ROI_0"));
                     Assert.DoesNotContain("ROI_0", stats.Text);
                     Invoke(editor, "btPasteSetting_Click");
 
                     // The view is redrawn with the pasted region measured.
-                    PumpUntil(() => stats.Text.Contains("ROI_0"));
+                    UiThread.PumpUntil(() => stats.Text.Contains("ROI_0"));
                     Assert.Contains("ROI_0", stats.Text);
                 }
             });

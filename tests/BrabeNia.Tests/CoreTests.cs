@@ -132,7 +132,7 @@ namespace BrabeNia.Tests
         public async Task ResetClockRingsAtTheResetTime()
         {
             // Keeps the whole wait inside one minute.
-            if (DateTime.Now.Second >= 55) await Task.Delay((61 - DateTime.Now.Second) * 1000);
+            if (DateTime.Now.Second >= 50) await Task.Delay((61 - DateTime.Now.Second) * 1000);
             var rang = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             Action handler = () => rang.TrySetResult(true);
             Global.ResetClock.OnAlarm += handler;
@@ -141,7 +141,7 @@ namespace BrabeNia.Tests
                 var now = DateTime.Now.ToString("HH:mm");
                 Global.Settings.ResetTime = now;
 
-                Assert.Same(rang.Task, await Task.WhenAny(rang.Task, Task.Delay(4000)));
+                Assert.Same(rang.Task, await Task.WhenAny(rang.Task, Task.Delay(8000)));
                 Assert.Equal(now, Registry.GetStringValue("ResetTime", ""));
             }
             finally

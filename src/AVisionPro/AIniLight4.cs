@@ -1,5 +1,3 @@
-using Weldefen;
-
 namespace AVisionPro
 {
     /// <summary>

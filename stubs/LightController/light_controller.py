@@ -74,19 +74,19 @@ def main():
         if os.path.lexists(link):
             os.unlink(link)
         os.symlink(os.ttyname(slave), link)
-        ports[master] = [section, slave, b""]
+        ports[master] = [section, b""]
         print("%s %s on %s -> %s" % (section, NAMES[kind], link, os.ttyname(slave)), flush=True)
 
     while True:
         ready, _, _ = select.select(list(ports), [], [])
         for master in ready:
             port = ports[master]
-            port[2] += os.read(master, 1024)
-            while port[2]:
-                parsed = next_command(kind, port[2])
+            port[1] += os.read(master, 1024)
+            while port[1]:
+                parsed = next_command(kind, port[1])
                 if parsed is None:
                     break
-                command, reply, port[2] = parsed
+                command, reply, port[1] = parsed
                 if reply:
                     os.write(master, reply)
                 line = "%s recv %s reply %s" % (port[0], show(command), show(reply))

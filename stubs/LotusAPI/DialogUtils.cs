@@ -14,13 +14,6 @@ namespace LotusAPI
 
         /// <summary>The chosen image file, or "" when cancelled.</summary>
         public static string ShowOpenImageFileDialog(string title)
-        {
-            using (var dlg = new OpenFileDialog())
-            {
-                dlg.Title = title;
-                dlg.Filter = "Image files|*.png;*.bmp;*.jpg;*.jpeg;*.tif;*.tiff|All files|*.*";
-                return dlg.ShowDialog() == DialogResult.OK ? dlg.FileName : "";
-            }
-        }
+            => Controls.FileDialog.ShowOpenImageFileDialog(title);
     }
 }

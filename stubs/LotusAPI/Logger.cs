@@ -18,13 +18,12 @@ namespace LotusAPI
 
         public static void Add(ILogger sink)
         {
-            if (sink == null) return;
-            lock (_sinks) if (!_sinks.Contains(sink)) _sinks.Add(sink);
+            lock (_sinks) _sinks.Add(sink);
         }
 
+        /// <summary>A sink that was never added (null included) is ignored.</summary>
         public static void Remove(ILogger sink)
         {
-            if (sink == null) return;
             lock (_sinks) _sinks.Remove(sink);
         }
 

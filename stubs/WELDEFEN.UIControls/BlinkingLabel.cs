@@ -1,5 +1,4 @@
 // Stand-in for WELDEFEN.UIControls.BlinkingLabel (outside control library, see README): a Label that can flash between its two colour sets.
-using System;
 using System.Windows.Forms;
 
 namespace WELDEFEN.UIControls

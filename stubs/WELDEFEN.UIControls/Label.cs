@@ -62,7 +62,7 @@ namespace WELDEFEN.UIControls
             CurrentDisplayStyle == DisplayStyle.Highlighted || (Checked && CurrentDisplayStyle != DisplayStyle.None);
 
         protected override Color FillColor => Alternate ? ContentBackColor1 : ContentBackColor;
-        protected override Color TextColor => Alternate ? ForeColor1 : ForeColor;
+        Color TextColor => Alternate ? ForeColor1 : ForeColor;
 
         protected override void OnClick(EventArgs e)
         {

@@ -43,8 +43,7 @@ namespace BrabeNia.UI
             btThisWeek.Tag = (Func<string, string, DataTable>)DbUtils.GetThisWeekRecords;
             btThisMonth.Tag = (Func<string, string, DataTable>)DbUtils.GetThisMonthRecords;
             btThisYear.Tag = (Func<string, string, DataTable>)DbUtils.GetThisYearRecords;
-            m_period = btToday;
-            btToday.Checked = true;
+            SelectPeriod(btToday);
         }
         #endregion
 

@@ -177,14 +177,14 @@ namespace BrabeNia.UI
             lbSignalMap.EndUpdate();
         }
 
-        private static Label CreateLabel(string name, string text, float size, Color fore, Color back)
+        private static Label CreateLabel(string name, string text, float size, Color fore)
         {
             var lbl = new Label();
             lbl.BackColor = Color.Transparent;
             lbl.BorderCorners = BorderCorners.All;
             lbl.BorderRadius = 5;
             lbl.BorderWidth = 0;
-            lbl.ContentBackColor = back;
+            lbl.ContentBackColor = Color.FromArgb(0, 33, 44);
             lbl.CurrentDisplayStyle = Label.DisplayStyle.Normal;
             lbl.Dock = DockStyle.Fill;
             lbl.EnableClick = false;
@@ -247,12 +247,12 @@ namespace BrabeNia.UI
             this.tableLayoutPanel3 = new TableLayoutPanel();
             this.imgCamera = CreateImageView("imgCamera");
             this.imgModel = CreateImageView("imgModel");
-            this.lblModel = CreateLabel("lblModel", "", 14F, Color.FromArgb(239, 231, 212), Color.FromArgb(0, 33, 44));
-            this.lblProgress = CreateLabel("lblProgress", "", 16F, Color.FromArgb(239, 231, 212), Color.FromArgb(0, 33, 44));
-            this.lblOKTitle = CreateLabel("lblOKTitle", "OK", 12F, Color.FromArgb(134, 200, 0), Color.FromArgb(0, 33, 44));
-            this.lblNGTitle = CreateLabel("lblNGTitle", "NG", 12F, Color.FromArgb(229, 59, 39), Color.FromArgb(0, 33, 44));
-            this.lblOKCount = CreateLabel("lblOKCount", "0", 24F, Color.FromArgb(134, 200, 0), Color.FromArgb(0, 33, 44));
-            this.lblNGCount = CreateLabel("lblNGCount", "0", 24F, Color.FromArgb(229, 59, 39), Color.FromArgb(0, 33, 44));
+            this.lblModel = CreateLabel("lblModel", "", 14F, Color.FromArgb(239, 231, 212));
+            this.lblProgress = CreateLabel("lblProgress", "", 16F, Color.FromArgb(239, 231, 212));
+            this.lblOKTitle = CreateLabel("lblOKTitle", "OK", 12F, Color.FromArgb(134, 200, 0));
+            this.lblNGTitle = CreateLabel("lblNGTitle", "NG", 12F, Color.FromArgb(229, 59, 39));
+            this.lblOKCount = CreateLabel("lblOKCount", "0", 24F, Color.FromArgb(134, 200, 0));
+            this.lblNGCount = CreateLabel("lblNGCount", "0", 24F, Color.FromArgb(229, 59, 39));
             this.graphView = new GraphView();
             this.gridHistory = DatabaseUI.CreateGrid("gridHistory");
             this.lbSignalMap = new ListBox();

@@ -9,7 +9,7 @@ namespace LotusAPI.Controls
         const string ImageFilter = "Image files|*.bmp;*.png;*.jpg;*.jpeg;*.tif;*.tiff|All files|*.*";
         const string JsonFilter = "JSON files|*.json|All files|*.*";
 
-        public static string ShowOpenImageFileDialog() => Show(new OpenFileDialog(), ImageFilter);
+        public static string ShowOpenImageFileDialog(string title = "") => Show(new OpenFileDialog { Title = title }, ImageFilter);
 
         public static string ShowOpenJsonFileDialog() => Show(new OpenFileDialog(), JsonFilter);
 

@@ -17,8 +17,8 @@ namespace LotusAPI.HW
     {
         readonly object _lock = new object();
         readonly Stopwatch _clock = new Stopwatch();
+        /// <summary>The capture thread while it runs; null when stopped.</summary>
         Thread _thread;
-        bool _running;
         bool _delivering;
         CameraDevice[] _cams = new CameraDevice[0];
         double _period;
@@ -81,9 +81,8 @@ namespace LotusAPI.HW
             {
                 _delivering = true;
                 Monitor.PulseAll(_lock);
-                if (_running)
+                if (_thread != null)
                     return;
-                _running = true;
                 _thread = new Thread(Run) { IsBackground = true, Name = "CameraCaptureThread" };
                 _thread.Start();
             }
@@ -95,7 +94,6 @@ namespace LotusAPI.HW
             Thread t;
             lock (_lock)
             {
-                _running = false;
                 Monitor.PulseAll(_lock);
                 t = _thread;
                 _thread = null;
@@ -127,7 +125,7 @@ namespace LotusAPI.HW
                 double timeMs;
                 lock (_lock)
                 {
-                    if (!_running)
+                    if (_thread == null)
                         return;
                     if (!_delivering)
                     {

@@ -6,20 +6,20 @@ namespace LotusAPI.Settings
 {
     public class JsonSerializer
     {
-        public string Path { get; }
+        readonly string _path;
 
-        public JsonSerializer(string path) { Path = path; }
+        public JsonSerializer(string path) { _path = path; }
 
         /// <summary>Fills the public properties of settings from the file; false when there is no file.</summary>
         public bool Load(object settings)
         {
-            if (!File.Exists(Path)) return false;
-            JsonConvert.PopulateObject(File.ReadAllText(Path), settings,
+            if (!File.Exists(_path)) return false;
+            JsonConvert.PopulateObject(File.ReadAllText(_path), settings,
                 new JsonSerializerSettings { ObjectCreationHandling = ObjectCreationHandling.Replace });
             return true;
         }
 
         public void Save(object settings)
-            => File.WriteAllText(Path, JsonConvert.SerializeObject(settings, Formatting.Indented));
+            => File.WriteAllText(_path, JsonConvert.SerializeObject(settings, Formatting.Indented));
     }
 }

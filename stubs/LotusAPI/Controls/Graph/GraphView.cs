@@ -193,7 +193,6 @@ namespace LotusAPI.Controls.Graph
                         float w = LegendLineLength + Gap * 2 + g.MeasureString(s.Name, LegendFont).Width;
                         float mid = y + rowHeight / 2;
                         using (var pen = SeriesPen(s)) g.DrawLine(pen, x, mid, x + LegendLineLength, mid);
-                        if (s.Symbol != Symbol.None) DrawSymbol(g, s, new PointF(x + LegendLineLength / 2f, mid));
                         g.DrawString(s.Name, LegendFont, textBrush, x + LegendLineLength + Gap * 2, y);
                         s.LegendBounds = new Rectangle((int)x, (int)y, (int)System.Math.Ceiling(w), (int)System.Math.Ceiling(rowHeight));
                         x += w + LegendSpacingX;
@@ -211,34 +210,9 @@ namespace LotusAPI.Controls.Graph
 
             if (s.ShowLine && pts.Length > 1)
                 using (var pen = SeriesPen(s)) g.DrawLines(pen, pts);
-            if (s.Symbol != Symbol.None)
-                foreach (var p in pts) DrawSymbol(g, s, p);
         }
 
         static Pen SeriesPen(Series s) => new Pen(s.Color, s.LineWidth) { DashStyle = s.LineType };
-
-        static void DrawSymbol(Graphics g, Series s, PointF p)
-        {
-            float r = s.SymbolSize / 2;
-            var rect = new RectangleF(p.X - r, p.Y - r, s.SymbolSize, s.SymbolSize);
-            using (var pen = new Pen(s.Color))
-            using (var brush = new SolidBrush(s.Color))
-            {
-                switch (s.Symbol)
-                {
-                    case Symbol.Circle:
-                        if (s.FillSymbol) g.FillEllipse(brush, rect); else g.DrawEllipse(pen, rect);
-                        break;
-                    case Symbol.Square:
-                        if (s.FillSymbol) g.FillRectangle(brush, rect); else g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
-                        break;
-                    case Symbol.Triangle:
-                        var tri = new[] { new PointF(p.X, p.Y - r), new PointF(p.X + r, p.Y + r), new PointF(p.X - r, p.Y + r) };
-                        if (s.FillSymbol) g.FillPolygon(brush, tri); else g.DrawPolygon(pen, tri);
-                        break;
-                }
-            }
-        }
 
         static void DrawGrid(Graphics g, Axis axis, List<double> ticks, Func<double, PointF[]> line)
         {

@@ -18,6 +18,7 @@ namespace LotusAPI.Controls.Graph
         public float LineWidth { get; set; } = 1;
         public DashStyle LineType { get; set; } = DashStyle.Solid;
         public bool ShowLine { get; set; } = true;
+        /// <summary>With the only symbol, None, no marks are drawn, so SymbolSize and FillSymbol take no effect.</summary>
         public Symbol Symbol { get; set; } = Symbol.None;
         public float SymbolSize { get; set; } = 5;
         public bool FillSymbol { get; set; } = false;

@@ -3,7 +3,7 @@ using System.Collections.ObjectModel;
 
 namespace LotusAPI.Controls.Graph
 {
-    /// <summary>The series of one graph, drawn in this order; changing it repaints the graph.</summary>
+    /// <summary>The series of one graph, drawn in this order; adding one repaints the graph.</summary>
     public class SeriesCollection : Collection<Series>
     {
         readonly GraphView _owner;
@@ -14,28 +14,6 @@ namespace LotusAPI.Controls.Graph
         {
             item.Owner = _owner;
             base.InsertItem(index, item);
-            _owner.Invalidate();
-        }
-
-        protected override void SetItem(int index, Series item)
-        {
-            this[index].Owner = null;
-            item.Owner = _owner;
-            base.SetItem(index, item);
-            _owner.Invalidate();
-        }
-
-        protected override void RemoveItem(int index)
-        {
-            this[index].Owner = null;
-            base.RemoveItem(index);
-            _owner.Invalidate();
-        }
-
-        protected override void ClearItems()
-        {
-            foreach (var s in this) s.Owner = null;
-            base.ClearItems();
             _owner.Invalidate();
         }
     }

@@ -1,5 +1,5 @@
-// Stand-in for LotusAPI.Controls.Graph.Symbol (graph control of the outside LotusAPI library, see README): the mark drawn at each point of a series.
+// Stand-in for LotusAPI.Controls.Graph.Symbol (graph control of the outside LotusAPI library, see README): the mark at each point of a series; the program uses only None.
 namespace LotusAPI.Controls.Graph
 {
-    public enum Symbol { None, Circle, Square, Triangle }
+    public enum Symbol { None }
 }

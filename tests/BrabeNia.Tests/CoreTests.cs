@@ -131,13 +131,14 @@ namespace BrabeNia.Tests
         [Fact]
         public async Task ResetClockRingsAtTheResetTime()
         {
-            // Keeps the whole wait inside one minute.
-            if (DateTime.Now.Second >= 50) await Task.Delay((61 - DateTime.Now.Second) * 1000);
             var rang = new TaskCompletionSource<bool>(TaskCreationOptions.RunContinuationsAsynchronously);
             Action handler = () => rang.TrySetResult(true);
+            // Subscribed before the wait below, on xunit's context: the code after an await has none.
             Global.ResetClock.OnAlarm += handler;
             try
             {
+                // Keeps the whole wait inside one minute.
+                if (DateTime.Now.Second >= 50) await Task.Delay((61 - DateTime.Now.Second) * 1000);
                 var now = DateTime.Now.ToString("HH:mm");
                 Global.Settings.ResetTime = now;
 

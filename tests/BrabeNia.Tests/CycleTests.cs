@@ -160,7 +160,8 @@ namespace BrabeNia.Tests
             foreach (DataRow row in new[] { ok.Rows[0], ng.Rows[0] })
             {
                 Assert.Equal("M1", row["ModelName"]);
-                Assert.True(File.Exists(row["ScreenShot"].ToString()));
+                using (var shot = new Bitmap(row["ScreenShot"].ToString())) // the window's controls, not one flat colour
+                    Assert.True(Enumerable.Range(0, shot.Width * shot.Height / 256).Select(i => shot.GetPixel(i * 16 % shot.Width, i * 16 / shot.Width * 16)).Distinct().Count() > 8);
                 Assert.True(File.Exists(row["RessultDir"] + "/result.png"));
                 Assert.True(File.Exists(row["RessultDir"] + "/Inspect/0001.png"));
             }

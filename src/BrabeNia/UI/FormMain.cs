@@ -460,11 +460,12 @@ namespace BrabeNia.UI
                                 break;
 
                             case "SECTION_START": // Section start signal
+                                // The flag is cleared on the UI thread so it is ordered with the
+                                // image handler, which also runs through BeginInvoke. It is posted
+                                // before the restart, so frame 0 of the new section comes after it.
+                                this.BeginInvoke(new Action(() => m_inspectionStarted = false));
                                 // Resume camera capture thread
                                 Global.CameraCaptureThread.RestartTimingEngine();
-                                // The flag is cleared on the UI thread so it is ordered with the
-                                // image handler, which also runs through BeginInvoke.
-                                this.BeginInvoke(new Action(() => m_inspectionStarted = false));
 
                                 if (m_waitForFirstSS)
                                 {
@@ -488,7 +489,9 @@ namespace BrabeNia.UI
                                     else
                                     {
                                         Global.CameraCaptureThread.Pause();
-                                        m_inspectionStarted = false;
+                                        // Cleared on the UI thread, so a frame already posted still
+                                        // belongs to the ending section.
+                                        this.BeginInvoke(new Action(() => m_inspectionStarted = false));
                                     }
                                 }
                                 break;
@@ -1102,9 +1105,20 @@ namespace BrabeNia.UI
                 m_crrResult.SaveSampleImages();
 
                 // The whole form is drawn to a bitmap, including controls outside the visible
-                // screen area. The bitmap is handed to the result, which saves it.
+                // screen area. Mono's DrawToBitmap paints no child controls, so each visible child
+                // is drawn at its place after its parent, bottom of the z-order first. The bitmap
+                // is handed to the result, which saves it.
                 var screenshot = new Bitmap(this.Width, this.Height);
                 this.DrawToBitmap(screenshot, new Rectangle(0, 0, this.Width, this.Height));
+                void DrawChildren(Control parent)
+                {
+                    foreach (var c in parent.Controls.Cast<Control>().Reverse().Where(c => c.Visible))
+                    {
+                        c.DrawToBitmap(screenshot, new Rectangle(PointToClient(parent.PointToScreen(c.Location)), c.Size));
+                        DrawChildren(c);
+                    }
+                }
+                DrawChildren(this);
 
                 m_crrResult.Time = DateTime.Now;
                 m_crrResult.ScreenShot = screenshot;

@@ -161,7 +161,8 @@ namespace BrabeNia.Tests
             {
                 Assert.Equal("M1", row["ModelName"]);
                 using (var shot = new Bitmap(row["ScreenShot"].ToString())) // the window's controls, not one flat colour
-                    Assert.True(Enumerable.Range(0, shot.Width * shot.Height / 256).Select(i => shot.GetPixel(i * 16 % shot.Width, i * 16 / shot.Width * 16)).Distinct().Count() > 8);
+                    Assert.True((from y in Enumerable.Range(0, shot.Height / 16) from x in Enumerable.Range(0, shot.Width / 16)
+                                 select shot.GetPixel(x * 16, y * 16)).Distinct().Count() > 8);
                 Assert.True(File.Exists(row["RessultDir"] + "/result.png"));
                 Assert.True(File.Exists(row["RessultDir"] + "/Inspect/0001.png"));
             }

@@ -75,7 +75,7 @@ namespace ElsaTra
                     strVal = string.Format("A{0}{1}{2}",  strR, (char)13, (char)10);
                 } else
                 {
-                    strVal = string.Format(":{0}{1}{2}{3}", m_nID + 1, 1,  strR, (char)13, (char)10);
+                    strVal = string.Format(":{0}{1}{2}{3}{4}", m_nID + 1, 1,  strR, (char)13, (char)10);
                 }
 
             }
@@ -130,9 +130,9 @@ namespace ElsaTra
                     strVal = string.Format("E{0}{1}{2}", nChanel, (char)13, (char)10);
                 } else
                 {
-                    // The channel becomes a one-bit hex mask. Channel 3 gives 1 << 2 = 4, so the
-                    // command is ":1O0F04".
-                    strVal = string.Format(":{0}O0F{1:X2}{2}{3}", 1, (1 << (nChanel-1)), (char)13, (char)10 );
+                    // The address is m_nID + 1, as for values. The channel becomes a one-bit hex
+                    // mask. Controller 0, channel 3 gives 1 << 2 = 4, so the command is ":1O0F04".
+                    strVal = string.Format(":{0}O0F{1:X2}{2}{3}", m_nID + 1, (1 << (nChanel-1)), (char)13, (char)10 );
                 }
             }
             
@@ -144,7 +144,7 @@ namespace ElsaTra
                 {
                 } else
                 {
-                   strVal = string.Format(":{0}O0F{1}{2}{3}", 1, "FF", (char)13, (char)10);
+                   strVal = string.Format(":{0}O0F{1}{2}{3}", m_nID + 1, "FF", (char)13, (char)10);
                 }
             }
             else
@@ -187,18 +187,20 @@ namespace ElsaTra
         }
 
         /// <summary>
-        /// With 4 channels each channel is switched off separately and the individual results are
-        /// dropped. Otherwise one all-channel command is sent.
+        /// With 4 channels each channel is switched off separately; the result is 0, or the error
+        /// code of a channel that failed. Otherwise one all-channel command is sent.
         /// </summary>
         public override int LightOff()
         {
             if (m_nChannels == 4)
             {
+                int nRtn = 0;
                 for (int i = 0; i < 4; i++)
                 {
-                    SendToOnOff(i + 1, false);
+                    int nRet = SendToOnOff(i + 1, false);
+                    if (nRet < 0) nRtn = nRet;
                 }
-                return 0;
+                return nRtn;
           }
             else
                 return SendToOnOff(0, false);
@@ -211,11 +213,13 @@ namespace ElsaTra
         {
             if (m_nChannels == 4)
             {
+                int nRtn = 0;
                 for (int i = 0; i < 4; i++)
                 {
-                    SendToOnOff(i + 1, false);
+                    int nRet = SendToOnOff(i + 1, false);
+                    if (nRet < 0) nRtn = nRet;
                 }
-                return 0;
+                return nRtn;
             }
             else
                 return SendToOnOff(0, false);

@@ -127,11 +127,12 @@ namespace ElsaTra
         }
         public void LightOn(int nIndex, int nChannel)
         {
-            // An index at or above Count is ignored silently.
+            // An index at or above Count is ignored silently, and so is every call when Type named
+            // no controller (m_Controller is then null).
             if (nIndex >= m_nCount)
                 return;
 
-            m_Controller[nIndex].LightOn(nChannel);
+            m_Controller?[nIndex].LightOn(nChannel);
         }
 
         public void LightOff(int nChannel)
@@ -143,7 +144,7 @@ namespace ElsaTra
             if (nIndex >= m_nCount)
                 return;
 
-            m_Controller[nIndex].LightOff(nChannel);
+            m_Controller?[nIndex].LightOff(nChannel);
         }
 
 
@@ -156,7 +157,7 @@ namespace ElsaTra
             if (nIndex >= m_nCount)
                 return;
 
-            m_Controller[nIndex].SetValue(nChannel, nValue);
+            m_Controller?[nIndex].SetValue(nChannel, nValue);
         }
 
 

@@ -57,6 +57,17 @@ namespace BrabeNia.Tests
         }
 
         [Fact]
+        public void LightManager_LvsWithEightChannels_AddressesEachControllerByItsId()
+        {
+            // Init switches all channels of both controllers off, then controller 1's channel 2
+            // is set to 30.
+            string channels = "[LightControlLVS0]\nChannels=8\n[LightControlLVS1]\nChannels=8\n";
+            List<string> commands = RunController("3", "1", channels, mgr => mgr.SetValue(1, 2, 30), 3, 2);
+
+            Assert.Equal(new[] { ":1O0FFF<CR><LF>", ":22030<CR><LF>", ":2O0FFF<CR><LF>" }, commands.OrderBy(c => c, StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void VisionStartAndEnd_SwitchTheIniLightOnSetItsLevelAndOff()
         {
             string point = "[VisionType0]\nPoint0_Light_Index=0\nPoint0_Light_Channel=2\nPoint0_Light_Led0=30\n";
@@ -154,20 +165,21 @@ namespace BrabeNia.Tests
         }
 
         /// <summary>
-        /// Writes the INI for one controller of the given type on a pseudo-terminal served by the
-        /// stand-in, runs ALightManager.Init and then act, and returns the commands the stand-in
-        /// received once there are count of them (or after 5 s).
+        /// Writes the INI for one controller (or controllers of them) of the given type, each on a
+        /// pseudo-terminal served by the stand-in, runs ALightManager.Init and then act, and
+        /// returns the commands the stand-in received once there are count of them (or after 5 s).
         /// </summary>
-        internal List<string> RunController(string type, string uiChannel, string iniPoint, Action<ALightManager> act, int count)
+        internal List<string> RunController(string type, string uiChannel, string iniPoint, Action<ALightManager> act, int count, int controllers = 1)
         {
             string port = Path.Combine(m_dir, "light0");
             string log = Path.Combine(m_dir, "light.log");
             string ports = "";
-            foreach (string section in new[] { "LightControlDLC100_0", "LightControl0", "LightControlLVS0" })
-                ports += "[" + section + "]\nPort=" + port + "\nBaudRate=9600\n";
+            for (int n = 0; n < controllers; n++)
+                foreach (string section in new[] { "LightControlDLC100_" + n, "LightControl" + n, "LightControlLVS" + n })
+                    ports += "[" + section + "]\nPort=" + Path.Combine(m_dir, "light" + n) + "\nBaudRate=9600\n";
 
             Directory.CreateDirectory(Path.GetDirectoryName(m_iniPath));
-            File.WriteAllText(m_iniPath, "[LightManager]\nType=" + type + "\nCount=1\nUIChannel=" + uiChannel + "\nWaitAck=1\n"
+            File.WriteAllText(m_iniPath, "[LightManager]\nType=" + type + "\nCount=" + controllers + "\nUIChannel=" + uiChannel + "\nWaitAck=1\n"
                 + ports + iniPoint);
 
             Process standIn = Process.Start(new ProcessStartInfo("python3", "\"" + FindStandIn() + "\" \"" + m_iniPath + "\" \"" + log + "\"")
@@ -177,7 +189,7 @@ namespace BrabeNia.Tests
             });
             try
             {
-                WaitFor(() => File.Exists(port));
+                WaitFor(() => File.Exists(Path.Combine(m_dir, "light" + (controllers - 1))));
                 AssertPortOpens(port);
 
                 ALightManager mgr = new ALightManager();

@@ -112,9 +112,7 @@ namespace BrabeNia
                 OKThreshold = node["OKThreshold"].GetDouble(80.0);
                 ThresholdLower = node["ThresholdLower"].GetFloat(10.0f);
                 ThresholdUpper = node["ThresholdUpper"].GetFloat(200.0f);
-                // LengthRate is read through GetFloat, so a double stored by Write loses precision
-                // on the way back.
-                LengthRate = node["LengthRate"].GetFloat(1.0f);
+                LengthRate = node["LengthRate"].GetDouble(1.0);
             }
 
             public void Write(Json node)

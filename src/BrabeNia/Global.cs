@@ -85,7 +85,8 @@ namespace BrabeNia
                     // the Camera section that StartCameraThread reads at start-up.
                     if (Global.AskForPermission())
                     {
-                        Global.CameraCaptureThread.CaptureFPS = value;
+                        if (Global.CameraCaptureThread != null)
+                            Global.CameraCaptureThread.CaptureFPS = value;
                         Global.CameraCaptureThread?.RestartTimingEngine();
                         Registry.SetValue("Camera", "CaptureFPS", value);
                     }

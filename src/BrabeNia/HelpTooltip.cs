@@ -21,11 +21,11 @@ namespace BrabeNia
             base.Dispose(disposing);
         }
         /// <summary>
-        /// AutoPopDelay of 500 ms means each tip disappears half a second after it appears.
+        /// AutoPopDelay of 5000 ms keeps each tip up for five seconds, long enough to read it.
         /// </summary>
         private void InitializeComponent()
         {
-            this.AutoPopDelay = 500;
+            this.AutoPopDelay = 5000;
             this.BackColor = System.Drawing.Color.FromArgb(0, 54, 66);
             this.ForeColor = System.Drawing.Color.FromArgb(239, 231, 212);
             this.InitialDelay = 500;

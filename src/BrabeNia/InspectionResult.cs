@@ -150,7 +150,8 @@ namespace BrabeNia
                         RawImages[i]?.Save($"{res_dir}/raw_{index + 1:0000}.png");
                 }
                 Logger.Debug("Saving result image...");
-                ModelImage.Save($"{dir}/result.png");
+                // A model without a drawing has no result image; the record is still inserted.
+                ModelImage?.Save($"{dir}/result.png");
 
                 Logger.Debug("Inserting database record...");
                 // Just to prevent dividing-by-zero error from the DAMN situation LOL
@@ -254,7 +255,7 @@ VALUES
                 var newdir = $@"{dir}/{DateTime.Now.ToString("yyyyMMdd_HHmmss")}";
                 Logger.Debug("Sample directory: " + newdir);
                 if (Directory.Exists(newdir)) Directory.Delete(newdir, true);
-                else Directory.CreateDirectory(newdir);
+                Directory.CreateDirectory(newdir);
                 Logger.Debug("Saving timing...");
                 var json = new Json();
                 json = Timing.ToArray();

@@ -74,6 +74,7 @@ namespace BrabeNia
                             // The source path is taken from the old name before _modelName
                             // changes, because ModelName feeds this path.
                             var src = Global.GetModelDataPath() + "/" + ModelName;
+                            var old_name = _modelName;
                             _modelName = value;
 
                             // If there is no data folder under the old name, the new name still
@@ -86,15 +87,19 @@ namespace BrabeNia
 
                             var dst = Global.GetModelDataPath() + "/" + value;
 
-                            // If the user declines the overwrite, dst still exists and the
-                            // Directory.Move below throws an IOException. The setter does not
-                            // catch it, and by then the name has already changed.
+                            // If the user declines the overwrite, the old name comes back and
+                            // both folders stay as they are.
                             if (Directory.Exists(dst))
                             {
                                 if (Global.AskForConfirmation("디렉토리가 비어 있지 않습니다 ('" + dst + "'). 덮어 쓰시겠습니까 ???"))
                                 {
                                     Logger.Debug("Deleting directory '" + dst + "'...");
                                     Directory.Delete(dst, true);
+                                }
+                                else
+                                {
+                                    _modelName = old_name;
+                                    return;
                                 }
                             }
 
@@ -167,13 +172,15 @@ namespace BrabeNia
 
         public void ReloadModelImageFile()
         {
-            // A load failure is shown to the user and the previous ModelImage is kept. A missing
-            // file is only logged.
+            // A load failure is shown to the user and the previous ModelImage is kept; after a
+            // load the previous one is released. A missing file is only logged.
             if (File.Exists(ModelImageFile))
             {
                 try
                 {
-                    ModelImage = MV.Image.FromFile(ModelImageFile);
+                    var image = MV.Image.FromFile(ModelImageFile);
+                    ModelImage?.Dispose();
+                    ModelImage = image;
                 }
                 catch (Exception e)
                 {
@@ -224,8 +231,8 @@ namespace BrabeNia
         public string CameraSampleDir1
         {
             get { return m_camSampleDir1; }
-            // Any failure, such as a missing Camera1 folder, resets the path to empty and leaves
-            // SampleImageFiles1 unchanged.
+            // Any failure, such as a missing Camera1 folder, resets the path to empty and clears
+            // SampleImageFiles1.
             protected set
             {
                 try
@@ -238,6 +245,7 @@ namespace BrabeNia
                 catch (Exception)
                 {
                     m_camSampleDir1 = "";
+                    SampleImageFiles1 = null;
                 }
             }
         }
@@ -307,8 +315,9 @@ namespace BrabeNia
                         // The drawing is always saved at 1280x1024, whatever its source size, and
                         // replaces model.png in the model directory.
                         using (var copy = MV.Image.FromFile(value))
+                        using (var resized = copy.Resize(new System.Drawing.Size(1280, 1024)))
                         {
-                            copy.Resize(new System.Drawing.Size(1280, 1024)).Save(ModelImageFile);
+                            resized.Save(ModelImageFile);
                         }
                         ReloadModelImageFile();
                     }

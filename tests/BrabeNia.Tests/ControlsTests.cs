@@ -112,7 +112,15 @@ namespace BrabeNia.Tests
             Directory.CreateDirectory(Path.Combine(modelDir, "Camera1"));
             using (var overview = new Bitmap(320, 240)) overview.Save(Path.Combine(modelDir, "model.png"), ImageFormat.Png);
             SaveSample(Path.Combine(modelDir, "Camera1", "sample1.png"));
-            var model = new ModelConfig { ModelName = "Drag", DetectorConfigs = new[] { new DetectorConfig() } };
+            // One saved region on the bead, whose thresholds a new region takes while it is drawn.
+            var config = new DetectorConfig();
+            config.ROIs.Add(new DetectorConfig.DetectionRegion
+            {
+                ROI = new RectangleRegion { P1 = new Point2f(20, 120), P2 = new Point2f(420, 120), Width = 100 },
+                ThresholdLower = 30,
+                ThresholdUpper = 50,
+            });
+            var model = new ModelConfig { ModelName = "Drag", DetectorConfigs = new[] { config } };
 
             UiThread.Run(() =>
             {
@@ -136,8 +144,21 @@ namespace BrabeNia.Tests
                     Assert.True(region.ROI.P2.X - region.ROI.P1.X > 0);
                     Assert.Equal(100, region.ROI.Width);
 
+                    Assert.Equal((30, 50), (region.ThresholdLower, region.ThresholdUpper));
+
+                    // A threshold set on the drawn region (as in its grid) stays through the redraw.
+                    region.ThresholdLower = 24;
                     mouse("OnMouseWheel", cx, cy);
                     Assert.Equal(102, region.ROI.Width);
+                    Assert.Equal(24, region.ThresholdLower);
+
+                    // A click without a drag gives a region of no length, with no segments: its
+                    // widths read as 0.
+                    var stats = (LogView)editor.Controls.Find("lblStat", true).Single();
+                    mouse("OnMouseDown", cx, cy);
+                    mouse("OnMouseUp", cx, cy);
+                    UiThread.PumpUntil(() => stats.Text.Contains("MIN(최소 폭): 0"));
+                    Assert.Contains("MIN(최소 폭): 0", stats.Text);
                 }
             });
         }

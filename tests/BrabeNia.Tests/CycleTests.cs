@@ -51,16 +51,20 @@ namespace BrabeNia.Tests
 
             // Model M1: car number 12, one section with one inspected frame at 0 ms, one ROI
             // along the bead with the allowed width 30..50 px. Model M2 (car number 13) has no
-            // detector configs yet, so its cycles are sampled.
+            // detector configs yet, so its cycles are sampled. Model M3 (car number 14) is M1
+            // without a drawing (model.png).
             string data = Path.Combine(settings, "Models", "M1");
             new Image(new Bitmap(1280, 1024)).Save(Path.Combine(data, "model.png"));
             File.WriteAllText(Path.Combine(data, "timing.json"), "[0.0]");
+            Directory.CreateDirectory(Path.Combine(settings, "Models", "M3"));
+            File.WriteAllText(Path.Combine(settings, "Models", "M3", "timing.json"), "[0.0]");
             var config = new DetectorConfig();
             var roi = new RectangleRegion { P1 = new Point2f(20, 256), P2 = new Point2f(620, 256), Width = 100 };
             config.ROIs.Add(new DetectorConfig.DetectionRegion { ROI = roi, VizROI = roi, ThresholdLower = 30, ThresholdUpper = 50 });
             var model = new ModelConfig { ModelName = "M1", CarNumber = 12, CarType = "SUV", DetectorConfigs = new[] { config } };
             var json = new Json();
-            json.FromArray(new[] { model, new ModelConfig { ModelName = "M2", CarNumber = 13, CarType = "VAN" } });
+            json.FromArray(new[] { model, new ModelConfig { ModelName = "M2", CarNumber = 13, CarType = "VAN" },
+                new ModelConfig { ModelName = "M3", CarNumber = 14, CarType = "SUV", DetectorConfigs = new[] { config } } });
             Json.WriteToFile(Path.Combine(settings, "model_setting.json"), json);
         }
 
@@ -140,6 +144,14 @@ namespace BrabeNia.Tests
                         UiThread.PumpUntil(() => false, 250); // SECTION_END between two frames
                         send("SE");
                         send("VE");
+
+                        SaveFrame(false);
+                        send("CTYPE14");
+                        send("VS");
+                        send("SS");
+                        UiThread.PumpUntil(() => Results("OK") == 2, 5000);
+                        send("SE");
+                        send("VE");
                     }
                     form.Hide();
                 }, 8);
@@ -154,7 +166,7 @@ namespace BrabeNia.Tests
                 Environment.SetEnvironmentVariable("UX64_LOG", null);
             }
 
-            DataTable ok = DbUtils.GetTodayRecords("OK"), ng = DbUtils.GetTodayRecords("NG");
+            DataTable ok = DbUtils.GetTodayRecords("OK", "M1"), ng = DbUtils.GetTodayRecords("NG", "M1");
             Assert.Equal(1, ok.Rows.Count);
             Assert.Equal(1, ng.Rows.Count);
             foreach (DataRow row in new[] { ok.Rows[0], ng.Rows[0] })
@@ -168,6 +180,11 @@ namespace BrabeNia.Tests
             }
             Assert.Contains("/TOTAL_OK/", ok.Rows[0]["ScreenShot"].ToString());
             Assert.Contains("/TOTAL_NG/", ng.Rows[0]["ScreenShot"].ToString());
+
+            // M3's frame is inspected and its result kept, though it has no drawing to paint on.
+            DataTable m3 = DbUtils.GetTodayRecords("OK", "M3");
+            Assert.Equal(1, m3.Rows.Count);
+            Assert.True(File.Exists(m3.Rows[0]["RessultDir"] + "/Inspect/0001.png"));
 
             // PLC output word 10: bit 0 OK, bit 1 NG; the lamp showed OK and then NG.
             byte[] memory = File.ReadAllBytes(Path.Combine(m_dir, "plc_memory.bin"));

@@ -158,6 +158,29 @@ namespace BrabeNia.Tests
         }
 
         [Fact]
+        public void ModelPage_ShowsTheSelectedModel_AndALostSelectionEmptiesTheGridWithoutAMessage()
+        {
+            Global.Models.Add(new ModelConfig { ModelName = "A" });
+            UiThread.Run(() =>
+            {
+                using (var form = new Form())
+                {
+                    var page = new ModelEditUI { Dock = DockStyle.Fill };
+                    form.Controls.Add(page);
+                    form.Show();
+                    var list = (ListBox)page.Controls.Find("lbModelList", true).Single();
+                    var grid = (PropertyGrid)page.Controls.Find("pgrid", true).Single();
+                    list.SelectedIndex = 0;
+                    Assert.Same(Global.Models[0], grid.SelectedObject);
+
+                    // As Delete removes the selected item from the list.
+                    list.Items.RemoveAt(0);
+                    Assert.Null(grid.SelectedObject);
+                }
+            });
+        }
+
+        [Fact]
         public void CameraPage_ShowsLiveFrames_SavesTheSettings_AndLeavesTheCameraConnected()
         {
             var frames = Path.Combine(dir, "Frames");

@@ -261,8 +261,11 @@ namespace BrabeNia.Hardware
             try
             {
                 // Stops any running receiver first; binding LocalPort while the old receiver still
-                // holds it would throw.
+                // holds it would throw. Sockets left by a failed start are closed too, since Stop
+                // returns at once when nothing was started.
                 Stop();
+                m_client?.Close();
+                m_recv_client?.Close();
                 m_client = new UdpClient();
                 // Connecting fixes the default destination, so Send needs no endpoint.
                 m_client.Connect(IP, RemotePort);

@@ -72,12 +72,17 @@ namespace BrabeNia.UI
                 Logger.Debug("Initializing detectors...");
 
                 // When the trigger count changed, confirming discards every stored config and
-                // replaces it with a fresh array sized to the sample count.
+                // replaces it with a fresh array sized to the sample count. Declining cancels the
+                // editor and keeps the configs.
                 if(model.DetectorConfigCount != model.SampleCount)
                 {
                     if (Global.AskForConfirmation("타이밍이 변경되었습니다. 모두 재설정 하시겠습니까?"))
                         model.DetectorConfigs = new DetectorConfig[model.SampleCount];
-                    else Close();
+                    else
+                    {
+                        this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
+                        return;
+                    }
                 }
 
                 // Empty slots are filled so that later code can index DetectorConfigs without null
@@ -100,6 +105,7 @@ namespace BrabeNia.UI
                     else
                     {
                         Global.ShowErrMsg("샘플 파일이 없습니다. 다시 확인 해 주세요");
+                        this.DialogResult = System.Windows.Forms.DialogResult.Cancel;
                         return;
                     }
                 }
@@ -426,7 +432,10 @@ namespace BrabeNia.UI
                     crrRegion.VizROI.Draw(viz, Color.Red, 2);
                 }
 
+                // The previous bitmap and the drawing copy are released.
+                imgviewModel.Image?.Dispose();
                 imgviewModel.Image = viz.ToBitmap();
+                viz.Dispose();
             }
             catch (Exception ex) { Logger.Error(ex.Message); }
         }
@@ -656,7 +665,10 @@ namespace BrabeNia.UI
                     p.Draw(dest, Color.Magenta, 1);
                 }
                 selectedRegion.ROI.Draw(dest, Color.Magenta, 3);
+                // The previous bitmap and the drawing copy are released.
+                imgview.Image?.Dispose();
                 imgview.Image = dest.ToBitmap();
+                dest.Dispose();
             }
             else
             {
@@ -739,10 +751,10 @@ namespace BrabeNia.UI
                             lblStat.Log(LogLevel.Trace, "", string.Format("ROI_{0}", i++));
                         else lblStat.Log(LogLevel.Trace, "", "Current ROI");
 
-                        // Min and Max throw on an empty segment list. The exception propagates out
-                        // of this method, because it has no handler of its own.
-                        float min = segments.Min(x => x.Length);
-                        float max = segments.Max(x => x.Length);
+                        // An empty segment list (no bead found) reads as 0 for the average, min and
+                        // max.
+                        float min = segments.Select(x => x.Length).DefaultIfEmpty().Min();
+                        float max = segments.Select(x => x.Length).DefaultIfEmpty().Max();
 
                         // After the increment, i equals rois.Count only for the last result, which
                         // is crrRegion when one is being drawn. Its measured min and max, with min
@@ -754,7 +766,7 @@ namespace BrabeNia.UI
                             _config["MaxWidth"] = max;
                         }
 
-                        lblStat.Log(LogLevel.Debug, "", string.Format("AVG(평균 폭): {0}", segments.Average(x => x.Length)));
+                        lblStat.Log(LogLevel.Debug, "", string.Format("AVG(평균 폭): {0}", segments.Select(x => x.Length).DefaultIfEmpty().Average()));
                         lblStat.Log(LogLevel.Debug, "", string.Format("MIN(최소 폭): {0}", min));
                         lblStat.Log(LogLevel.Debug, "", string.Format("MAX(최대 폭): {0}", max));
                         lblStat.Log(LogLevel.Ok, "", "OK: " + okRate.ToString("0.00%"));
@@ -804,17 +816,24 @@ namespace BrabeNia.UI
                     selectedRegion.ROI.Draw(dest, Color.Magenta, 3);
                 }
 
+                // The previous bitmap and the drawing copy are released.
+                imgview.Image?.Dispose();
                 imgview.Image = dest.ToBitmap();
+                dest.Dispose();
 
                 if(crrRegion != null)
                 {
                     pgridROIConfig.SelectedObject = crrRegion;
 
-                    // 선택중인 ROI 에 임계치 하나로 설정 된 것 적용하기
-                    foreach (var item in crrDetectorConfig.ROIs)
+                    // 선택중인 ROI 에 임계치 하나로 설정 된 것 적용하기 (only while it is being
+                    // stretched, so the region's own threshold edits afterwards are kept)
+                    if (roiSelecting)
                     {
-                        crrRegion.ThresholdLower = item.ThresholdLower;
-                        crrRegion.ThresholdUpper = item.ThresholdUpper;
+                        foreach (var item in crrDetectorConfig.ROIs)
+                        {
+                            crrRegion.ThresholdLower = item.ThresholdLower;
+                            crrRegion.ThresholdUpper = item.ThresholdUpper;
+                        }
                     }
                 }
             }
@@ -994,7 +1013,9 @@ namespace BrabeNia.UI
 
         private void FormDetectorEditor_Load(object sender, EventArgs e)
         {
-
+            // ShowDialog does not act on a DialogResult set before it, so a constructor that stopped
+            // early (processing still disabled) cancels the editor here, before it is shown.
+            if (disableProcessing) DialogResult = DialogResult.Cancel;
         }
 
         private void FormDetectorEditor_KeyDown(object sender, KeyEventArgs e)

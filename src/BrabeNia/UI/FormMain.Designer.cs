@@ -486,7 +486,7 @@ namespace BrabeNia.UI
             this.buttonMnimized.TagWidth = 5;
             this.buttonMnimized.Text = "";
             this.buttonMnimized.TextAlignment = System.Drawing.StringAlignment.Center;
-            this.buttonMnimized.DoubleClick += new System.EventHandler(this.lblMinimize_Click);
+            this.buttonMnimized.Click += new System.EventHandler(this.lblMinimize_Click);
             // 
             // panelCenterUI
             // 

@@ -227,6 +227,7 @@ namespace BrabeNia.UI
         ModelConfig m_crrModel = null;
 
         bool m_visionInspecting = false;
+        readonly object m_finishLock = new object();
         bool m_inspectionStarted = false;
         bool m_waitForFirstSS = false;
         int m_maxTimingError = 10;
@@ -483,8 +484,9 @@ namespace BrabeNia.UI
                                 {
                                     if (m_oversampleCount > 0)
                                     {
-                                        m_isOversampling = true;
-                                        m_oversample = 0;
+                                        // Set on the UI thread, where the image handler counts
+                                        // and resets them.
+                                        this.BeginInvoke(new Action(() => { m_isOversampling = true; m_oversample = 0; }));
                                     }
                                     else
                                     {
@@ -744,10 +746,12 @@ namespace BrabeNia.UI
                         for (int i = 0; i < crr_config.ROICount; i++)
                             m_crrResult.SegmentResults.Add(false);
 
-                        foreach (var roInspectionI in crr_config.ROIs)
-                            roInspectionI.VizROI.Draw( m_crrResult.ModelImage, Color.Red);
+                        // A model without a drawing has no ModelImage to paint on.
+                        if (m_crrResult.ModelImage != null)
+                            foreach (var roInspectionI in crr_config.ROIs)
+                                roInspectionI.VizROI.Draw( m_crrResult.ModelImage, Color.Red);
 
-                        m_uiHome.SetVizImage(m_crrResult.ModelImage.ToBitmap());
+                        m_uiHome.SetVizImage(m_crrResult.ModelImage?.ToBitmap());
                         
                         return;
                     }
@@ -838,7 +842,8 @@ namespace BrabeNia.UI
 
                         m_crrResult.SegmentResults.Add(ok);
 
-                        resultI.ROI.VizROI.Draw(m_crrResult.ModelImage, ok ? Color.Lime : Color.Red);
+                        if (m_crrResult.ModelImage != null)
+                            resultI.ROI.VizROI.Draw(m_crrResult.ModelImage, ok ? Color.Lime : Color.Red);
                         resultI.ROI.ROI.Draw(image, ok ? Color.Lime : Color.Red, 3, true);
                     }
 
@@ -854,7 +859,7 @@ namespace BrabeNia.UI
 
                     image.DrawShadowText(stt, m_fontHeight, new PointF(1, offset), Color.Magenta);
 
-                    m_uiHome.SetVizImage(m_crrResult.ModelImage.ToBitmap());
+                    m_uiHome.SetVizImage(m_crrResult.ModelImage?.ToBitmap());
 
                     if (graph_need_update)
                     {
@@ -961,17 +966,21 @@ namespace BrabeNia.UI
 
         /// <summary>
         /// This runs only once per cycle. The flag guard stops a second call, from the last-section
-        /// check and VISION_END, from saving twice.
+        /// check and VISION_END, from saving twice. The flag is tested and cleared under a lock,
+        /// because those two calls come from the UI thread and the signal thread.
         /// </summary>
         private void InspectionFinish()
         {
-            if (!m_visionInspecting)
-                return;
+            lock (m_finishLock)
+            {
+                if (!m_visionInspecting)
+                    return;
+                m_visionInspecting = false;
+            }
 
             Logger.Debug($"Inspection finished.");
             Global.CameraCaptureThread.Pause();
             Global.CameraCaptureThread.ShowLog = false;
-            m_visionInspecting = false;
 
             if(IsManualMode)
             {

@@ -85,7 +85,9 @@ namespace BrabeNia.UI
         {
             try
             {
-                pgrid.SelectedObject = CrrModel;
+                // The list loses its selection when it is cleared or an item is removed; the grid is
+                // then emptied without CrrModel's no-selection message.
+                pgrid.SelectedObject = lbModelList.SelectedItem == null ? null : CrrModel;
             }
             catch (Exception)
             {
@@ -177,7 +179,9 @@ namespace BrabeNia.UI
                     var srcFilePath = LotusAPI.Controls.FileDialog.ShowOpenJsonFileDialog();
                     if (srcFilePath == "") return;
                     // The file is overwritten before reloading, because LoadModelConfig reads from
-                    // this same path.
+                    // this same path. A file that is not JSON is refused first, with its error
+                    // shown, and the current settings stay.
+                    LotusAPI.Json.ReadFromFile(srcFilePath);
                     File.Copy(srcFilePath, Global.GetModelSettingPath(), true);
                     Global.LoadModelConfig();
                     RefreshModelListView();

@@ -61,17 +61,19 @@ namespace BrabeNia.Tests
             }
         }
 
-        [Fact]
-        public void DetectorEditor_ProfileGraph_ShowsMeasuredWidthsAndThresholdLines()
+        /// <summary>
+        /// A model with one sample (SaveSample) and one saved region along the bead, whose allowed
+        /// width is 30..50 px.
+        /// </summary>
+        static ModelConfig BeadModel(string name)
         {
-            var modelDir = Path.Combine(Global.GetModelDataPath(), "Editor");
+            var modelDir = Path.Combine(Global.GetModelDataPath(), name);
             Directory.CreateDirectory(Path.Combine(modelDir, "Camera1"));
             using (var overview = new Bitmap(320, 240)) overview.Save(Path.Combine(modelDir, "model.png"), ImageFormat.Png);
             SaveSample(Path.Combine(modelDir, "Camera1", "sample1.png"));
 
-            var model = new ModelConfig { ModelName = "Editor" };
+            var model = new ModelConfig { ModelName = name };
             var config = new DetectorConfig();
-            // The 20 px bead lies below the 30..50 px band, so the profile runs under the lower line.
             config.ROIs.Add(new DetectorConfig.DetectionRegion
             {
                 ROI = new RectangleRegion { P1 = new Point2f(20, 120), P2 = new Point2f(420, 120), Width = 100 },
@@ -80,6 +82,14 @@ namespace BrabeNia.Tests
                 ThresholdUpper = 50,
             });
             model.DetectorConfigs = new[] { config };
+            return model;
+        }
+
+        [Fact]
+        public void DetectorEditor_ProfileGraph_ShowsMeasuredWidthsAndThresholdLines()
+        {
+            // The 20 px bead lies below the 30..50 px band, so the profile runs under the lower line.
+            var model = BeadModel("Editor");
             Assert.Equal(1, model.SampleCount);
 
             UiThread.Run(() =>
@@ -108,19 +118,8 @@ namespace BrabeNia.Tests
         [Fact]
         public void DetectorEditor_LeftDragDrawsARegionAtTheImagePosition_AndTheWheelWidensIt()
         {
-            var modelDir = Path.Combine(Global.GetModelDataPath(), "Drag");
-            Directory.CreateDirectory(Path.Combine(modelDir, "Camera1"));
-            using (var overview = new Bitmap(320, 240)) overview.Save(Path.Combine(modelDir, "model.png"), ImageFormat.Png);
-            SaveSample(Path.Combine(modelDir, "Camera1", "sample1.png"));
-            // One saved region on the bead, whose thresholds a new region takes while it is drawn.
-            var config = new DetectorConfig();
-            config.ROIs.Add(new DetectorConfig.DetectionRegion
-            {
-                ROI = new RectangleRegion { P1 = new Point2f(20, 120), P2 = new Point2f(420, 120), Width = 100 },
-                ThresholdLower = 30,
-                ThresholdUpper = 50,
-            });
-            var model = new ModelConfig { ModelName = "Drag", DetectorConfigs = new[] { config } };
+            // The saved region's thresholds are taken by a new region while it is drawn.
+            var model = BeadModel("Drag");
 
             UiThread.Run(() =>
             {

@@ -149,15 +149,15 @@ namespace BrabeNia
         public List<DetectionResult> Apply(MV.Image img, MV.Image vimg)
         {
             var results = new List<DetectionResult>();
-            // Detector results are matched to ROIs by index. This relies on boxes having one entry
-            // per ROI, in the same order.
-            var boxes = Detector.Apply(img, ROIs.ConvertAll(x => (RectangleRegion)x.ROI).ToArray(), vimg);
+            // Detector results are matched to ROIs by index. This relies on segments having one
+            // entry per ROI, in the same order.
+            var segments = Detector.Apply(img, ROIs.ConvertAll(x => (RectangleRegion)x.ROI).ToArray(), vimg);
             for (var idx = 0; idx < ROIs.Count; idx++)
             {
                 results.Add(new DetectionResult()
                 {
                     ROI = ROIs[idx],
-                    Segments = boxes[idx],
+                    Segments = segments[idx],
                 });
             }
             return results;

@@ -221,18 +221,18 @@ VALUES
                     // If the sample count mismatches
                     return;
                 }
-                var carno = "Unknown";
+                var model_name = "Unknown";
                 var cartype = "Unknown";
                 if(Model != null)
                 {
-                    carno = Model.ModelName;
+                    model_name = Model.ModelName;
                     cartype = Model.CarType;
                 }
                 // Per-model counter, incremented on every call and reset to 0 only after a
                 // successful save. With an interval of 10, a save happens on every 11th call. A
                 // null model or one without detectors saves every time.
-                var sample_count = Registry.GetIntValue("Sample", carno, 0);
-                Registry.SetValue("Sample", carno, sample_count + 1);
+                var sample_count = Registry.GetIntValue("Sample", model_name, 0);
+                Registry.SetValue("Sample", model_name, sample_count + 1);
                 
                 if(Model != null && Model.DetectorConfigs.Length != 0)
                     if(sample_count < Global.Settings.SampleSaveInterval)
@@ -241,7 +241,7 @@ VALUES
                         return;
                     }
 
-                var dir = $"{Global.Settings.SampleDirectory}/{carno}_{cartype}";
+                var dir = $"{Global.Settings.SampleDirectory}/{model_name}_{cartype}";
                 Logger.Debug("Model dir:" + dir);
                 if (!Directory.Exists(dir)) Directory.CreateDirectory(dir);
                 var dirs = Directory.GetDirectories(dir);
@@ -274,7 +274,7 @@ VALUES
                     Images1[i].Save($@"{newdir1}/{squenceno1.ToString("00")}_{i.ToString("0000")}.png");
                 }
                 Logger.Debug("OK");
-                Registry.SetValue("Sample", carno, 0);
+                Registry.SetValue("Sample", model_name, 0);
             }
             catch (Exception ex)
             {

@@ -16,11 +16,11 @@ namespace BrabeNia
         {
             // The product version is used as the mutex name, so only one instance of the same
             // version can run. Other versions can run side by side.
-            string location = Application.ProductVersion;
+            string mutexName = Application.ProductVersion;
 
             bool result;
 
-            mutex = new Mutex(true, location, out result);
+            mutex = new Mutex(true, mutexName, out result);
 
             if (!result)
             {

@@ -24,7 +24,6 @@ namespace ElsaTra
         public int SendToVal(int nChanel, int nVal)
         {
             int nRtn = 0;
-            byte[] rcvBuf = new byte[255];
 
             ClearBuffer();
 
@@ -51,8 +50,8 @@ namespace ElsaTra
                 return -2;
             }
 
-            rcvBuf = Encoding.ASCII.GetBytes(strVal);
-            nRtn = WriteStr(rcvBuf, rcvBuf.Length);
+            byte[] sndBuf = Encoding.ASCII.GetBytes(strVal);
+            nRtn = WriteStr(sndBuf, sndBuf.Length);
             if (nRtn != 1)
                 return -3;
 

@@ -36,7 +36,6 @@ namespace ElsaTra
         public int SendToVal(int nChanel, int nVal)
         {
             int nRtn = 0;
-            byte[] rcvBuf = new byte[255];
             string strVal = "";
 
             ClearBuffer();
@@ -84,8 +83,8 @@ namespace ElsaTra
                 return -2;
             }
 
-            rcvBuf = Encoding.ASCII.GetBytes(strVal);
-            nRtn = WriteStr(rcvBuf, rcvBuf.Length);
+            byte[] sndBuf = Encoding.ASCII.GetBytes(strVal);
+            nRtn = WriteStr(sndBuf, sndBuf.Length);
             if (nRtn != 1)
                 return -3;
 
@@ -114,7 +113,6 @@ namespace ElsaTra
         public int SendToOnOff(int nChanel, bool bVal)
         {
             int nRtn = 0;
-            byte[] rcvBuf = new byte[255];
             string strVal = "";
 
             // Switching on is not implemented. It returns 0 without sending anything.
@@ -152,8 +150,8 @@ namespace ElsaTra
                 return -1;
             }
 
-            rcvBuf = Encoding.ASCII.GetBytes(strVal);
-            nRtn = WriteStr(rcvBuf, rcvBuf.Length);
+            byte[] sndBuf = Encoding.ASCII.GetBytes(strVal);
+            nRtn = WriteStr(sndBuf, sndBuf.Length);
             if (nRtn != 1)
                 return -2;
 

@@ -99,7 +99,7 @@ namespace BrabeNia.Hardware
         UdpClient m_recv_client = new UdpClient();
         IPEndPoint m_endpoint = new IPEndPoint(IPAddress.Any, 0);
 
-        Thread tcpthread = null;
+        Thread m_recv_thread = null;
 
         private bool started = false;
         private bool shouldstop = false;
@@ -274,7 +274,7 @@ namespace BrabeNia.Hardware
 
                 Logger.Info("Starting robot UDP communication...");
                 shouldstop = false;
-                tcpthread = new Thread(delegate ()
+                m_recv_thread = new Thread(delegate ()
                 {
                     while (true)
                     {
@@ -306,7 +306,7 @@ namespace BrabeNia.Hardware
                     }
                     started = false;
                 });
-                tcpthread.Start();
+                m_recv_thread.Start();
                 started = true;
             }
             catch (Exception ex)
@@ -333,7 +333,7 @@ namespace BrabeNia.Hardware
             m_client?.Close();
             m_recv_client?.Close();
             Logger.Debug("controller server terminated!");
-            tcpthread.Join();
+            m_recv_thread.Join();
         }
 
         public void Send(string msg)

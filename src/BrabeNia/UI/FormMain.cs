@@ -748,8 +748,8 @@ namespace BrabeNia.UI
 
                         // A model without a drawing has no ModelImage to paint on.
                         if (m_crrResult.ModelImage != null)
-                            foreach (var roInspectionI in crr_config.ROIs)
-                                roInspectionI.VizROI.Draw( m_crrResult.ModelImage, Color.Red);
+                            foreach (var roiI in crr_config.ROIs)
+                                roiI.VizROI.Draw( m_crrResult.ModelImage, Color.Red);
 
                         m_uiHome.SetVizImage(m_crrResult.ModelImage?.ToBitmap());
                         
@@ -760,8 +760,8 @@ namespace BrabeNia.UI
                     Image image = image_.ToBGR();
 
                     var dbgROIs = new List<RectangleRegion>();
-                    foreach (var roInspectionI in crr_config.ROIs)
-                        dbgROIs.Add(roInspectionI.ROI);
+                    foreach (var roiI in crr_config.ROIs)
+                        dbgROIs.Add(roiI.ROI);
 
 
 

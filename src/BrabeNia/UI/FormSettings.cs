@@ -62,12 +62,12 @@ namespace BrabeNia.UI
             var btn = sender as Button;
             btn.Checked = true;
             btn.ShowTag = true;
-            var bom = btn.Tag as Control;
-            if (bom != null)
-                bom.Dock = DockStyle.Fill;
+            var page = btn.Tag as Control;
+            if (page != null)
+                page.Dock = DockStyle.Fill;
             centerPanel.Controls.Clear();
             // A button with no page in its Tag shows the shared empty label.
-            centerPanel.Controls.Add(bom ?? Global.EmptyLabel);
+            centerPanel.Controls.Add(page ?? Global.EmptyLabel);
         }
         #endregion
         private System.ComponentModel.IContainer components = null;

@@ -151,7 +151,7 @@ namespace BrabeNia
             var results = new List<DetectionResult>();
             // Detector results are matched to ROIs by index. This relies on segments having one
             // entry per ROI, in the same order.
-            var segments = Detector.Apply(img, ROIs.ConvertAll(x => (RectangleRegion)x.ROI).ToArray(), vimg);
+            var segments = Detector.Apply(img, ROIs.ConvertAll(x => x.ROI).ToArray(), vimg);
             for (var idx = 0; idx < ROIs.Count; idx++)
             {
                 results.Add(new DetectionResult()

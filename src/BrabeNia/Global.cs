@@ -468,11 +468,11 @@ namespace BrabeNia
             // Help data must be loaded before the LocalizeType calls below, which apply it to each
             // type's property metadata.
             TypeUtils.LoadTypeInfo(GetHelpPath());
-            LocalizeType(typeof(global::BrabeNia.Global.GeneralSettings));
+            LocalizeType(typeof(GeneralSettings));
             LocalizeType(typeof(CameraDevice));
             LocalizeType(typeof(ModelConfig));
-            LocalizeType(typeof(global::BrabeNia.Hardware.ControllerServer));
-            LocalizeType(typeof(LotusAPI.MV.SealerDetector));
+            LocalizeType(typeof(Hardware.ControllerServer));
+            LocalizeType(typeof(SealerDetector));
             LocalizeType(typeof(DetectorConfig));
             LocalizeType(typeof(DetectorConfig.DetectionRegion));
             LocalizeType(typeof(Hardware.CommandInfo));

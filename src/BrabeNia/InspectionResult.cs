@@ -257,8 +257,7 @@ VALUES
                 if (Directory.Exists(newdir)) Directory.Delete(newdir, true);
                 Directory.CreateDirectory(newdir);
                 Logger.Debug("Saving timing...");
-                var json = new Json();
-                json = Timing.ToArray();
+                Json json = Timing.ToArray();
                 json.Save($@"{newdir}/timing.json");
                 var newdir1 = $@"{newdir}/Camera1";
                 Directory.CreateDirectory(newdir1);

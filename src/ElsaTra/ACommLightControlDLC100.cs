@@ -59,8 +59,7 @@ namespace ElsaTra
             // The expected ack is the command plus '*'. For "L307" that is the 5 bytes "L307*".
             if (m_bWaitAck == true)
             {
-                byte[] rstBuf = new byte[255];
-                rstBuf = Encoding.ASCII.GetBytes(strVal + "*");
+                byte[] rstBuf = Encoding.ASCII.GetBytes(strVal + "*");
 
                 if (ReadCheckStr(rstBuf, strVal.Length + 1, 1000) != 1)
                 {

@@ -695,9 +695,6 @@ namespace BrabeNia.UI
                         if (i < crrDetectorConfig.ROIs.Count) reg = crrDetectorConfig.ROIs[i];
                         else if (crrRegion != null) reg = crrRegion;
 
-                        Point2f dv = reg.ROI.DirectionVector.ToPoint2f();
-                        Point2f nv = reg.ROI.NormalVector.ToPoint2f();
-
                         int interval = crrDetectorConfig.Detector.Step;
                         double passLength = 0;
                         float lastPos = 0;

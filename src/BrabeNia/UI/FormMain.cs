@@ -349,7 +349,7 @@ namespace BrabeNia.UI
             }
         }
 
-        private void Plc_MemoryBlockChangedEvent(global::LotusAPI.HW.IPLC.MemoryBlock block)
+        private void Plc_MemoryBlockChangedEvent(IPLC.MemoryBlock block)
         {
             try
             {
@@ -759,12 +759,6 @@ namespace BrabeNia.UI
 
                     Image image = image_.ToBGR();
 
-                    var dbgROIs = new List<RectangleRegion>();
-                    foreach (var roiI in crr_config.ROIs)
-                        dbgROIs.Add(roiI.ROI);
-
-
-
                     var results = crr_config.Apply(image_ , image);
 
                     // draw lengths
@@ -785,8 +779,6 @@ namespace BrabeNia.UI
                         double length = 0, accLength = 0; //roi별 길이값
                         var roi = resultI.ROI;
 
-                        var xPixelToMM = LotusAPI.Math.Utils.ToPoint2f(roi.ROI.DirectionVector);
-                        var yPixelToMM = LotusAPI.Math.Utils.ToPoint2f(roi.ROI.NormalVector);
                         int step = crr_config.Detector.Step;
 
                         for (int i = 0; i < resultI.Segments.Length; ++i)
@@ -1027,30 +1019,29 @@ namespace BrabeNia.UI
         /// </summary>
         private void LightLamp(int num)
         {
-            bool statu = false;
             byte[] write_bytes = new byte[6];
             if (num == 0)
             {
-                write_bytes[3] = (byte)0;
+                write_bytes[3] = 0;
             }
             else if (num == 1)
             {
-                write_bytes[2] = (byte)1;
+                write_bytes[2] = 1;
             }
             else if(num == 2)
             {
-                write_bytes[0] = (byte)1;
-                write_bytes[5] = (byte)1;
+                write_bytes[0] = 1;
+                write_bytes[5] = 1;
             }
             else if(num == 3)
             {
-                write_bytes[1] = (byte)1;
+                write_bytes[1] = 1;
             }
             else
             {
-                write_bytes[5] = (byte)0;
+                write_bytes[5] = 0;
             }
-            statu = Usb_Qu_write(0, 0, write_bytes);
+            Usb_Qu_write(0, 0, write_bytes);
         }
 
         private void UpdateDatabaseView()

@@ -71,7 +71,7 @@ namespace BrabeNia.UI
                 var modelConfig = new ModelConfig();
                 int idx = 0;
                 while (Global.Models.Find(x => x.ModelName == $"Model{idx}") != null) idx++;
-                modelConfig.ModelName = String.Format($"Model{idx}");
+                modelConfig.ModelName = $"Model{idx}";
                 Global.Models.Add(modelConfig);
                 RefreshModelListView();
             }

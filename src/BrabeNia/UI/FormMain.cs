@@ -63,7 +63,7 @@ namespace BrabeNia.UI
             // All four light slots are read. An index below 0 leaves that slot untouched. The
             // index sum decides the delay, so the 150 ms wait happens only when the indices add up
             // to more than 0.
-            for (int j = 0; j < 4; j++)
+            for (int j = 0; j < AIniLight4._LIGHT_COUNT; j++)
             {
                 nIndex = System.Convert.ToInt32(pLight.m_pstrIndex[j]);
                 nChannel = System.Convert.ToInt32(pLight.m_pstrChannel[j]);
@@ -80,7 +80,7 @@ namespace BrabeNia.UI
             }
 
             if (bDelay == true && nString > 0)
-                Weldefen.AUtil.Delay(150); //0.15
+                Weldefen.AUtil.Delay(Weldefen.ASDef._DELAY_LIGHT_CONTROL);
         }
 
         private void LightOnOff_Channel1(int nType, int nPoint, bool bOn, bool bDelay)
@@ -103,7 +103,7 @@ namespace BrabeNia.UI
 
 
             if (bDelay == true)
-                Weldefen.AUtil.Delay(150); //0.15
+                Weldefen.AUtil.Delay(Weldefen.ASDef._DELAY_LIGHT_CONTROL);
         }
 
         private bool SetLightControl(int nType, int nPoint, int nStep, bool bDelay)
@@ -124,7 +124,7 @@ namespace BrabeNia.UI
 
             pLight.Read();
 
-            for (int j = 0; j < 4; j++)
+            for (int j = 0; j < AIniLight4._LIGHT_COUNT; j++)
             {
                 nIndex = System.Convert.ToInt32(pLight.m_pstrIndex[j]);
 
@@ -140,7 +140,7 @@ namespace BrabeNia.UI
             }
 
             if (bDelay == true && nCount > 0)
-                Weldefen.AUtil.Delay(150); //0.15
+                Weldefen.AUtil.Delay(Weldefen.ASDef._DELAY_LIGHT_CONTROL);
 
             // The return value is true only when the light indices add up to more than 0. A fully
             // unused light (all -1) returns false.
@@ -167,7 +167,7 @@ namespace BrabeNia.UI
 
             m_ALightManager.SetValue(nIndex, nChannel, nString);
             if (bDelay == true)
-                System.Threading.Thread.Sleep(150); //0.15
+                System.Threading.Thread.Sleep(Weldefen.ASDef._DELAY_LIGHT_CONTROL);
 
             return true;
         }
